@@ -6,6 +6,16 @@ using TELRELIN.Network.Protocols.GameClient.GameServer;
 
 namespace TELRELIN.GameData
 {
+	/// <summary>Price rows read through GetData((uint)PriceKind.X).</summary>
+	public enum PriceKind : uint
+	{
+		PK_ENERGYRESUME = 1,
+		PK_FENCEEXPAND = 2,
+		PK_ITEMEXPAND = 3,
+		PK_FRIENDEXPAND = 4,
+		PK_REBORN = 5,
+	}
+
 	public class _PRICEDATA_ : _GAMEDATA_<_PRICEDATA_>
 	{
 		public int Point = GetInt("point");
@@ -534,6 +544,17 @@ namespace TELRELIN.GameData
 
 namespace TELRELIN.GameData
 {
+	public enum StoryType : byte
+	{
+		MAIN_STORY = 1,
+		ADVENTURER_STORY,
+		CONNECT_STORY,
+	}
+
+	public enum Fintype : byte
+	{
+	}
+
 	public class _STORYDATA_ : _GAMEDATA_<_STORYDATA_>
 	{
 		public String pName = GetString("name");

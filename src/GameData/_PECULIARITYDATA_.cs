@@ -1,5 +1,4 @@
 using System.Data;
-using _Data_Base_;
 
 namespace TELRELIN.GameData
 {

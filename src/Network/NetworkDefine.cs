@@ -16,6 +16,9 @@ namespace TELRELIN.Network
         InvalidStatus,
         APIExcepted,
         Overflow,
-        SocketError             //Socket错误
+        SocketError,            //Socket错误
+        PacketToLarge,
+        SendFailed,
+        SendException,
     }
 }

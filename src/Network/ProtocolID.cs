@@ -500,5 +500,6 @@ namespace TELRELIN.Network
         /// appended after it.
         /// </summary>
         Version =301652490,
+        A2M_ReciveEnergy =2711337151,
     }
 }

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using TELRELIN.GameLogic;
 
 namespace TELRELIN.Network.Protocols
 {

@@ -1,5 +1,4 @@
 using System;
-using ProtoCoder;
 
 namespace TELRELIN.Network.Protocols.GameClient.GameServer
 {

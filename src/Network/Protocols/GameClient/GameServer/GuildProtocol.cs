@@ -799,7 +799,21 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
         public const uint ACHIEVEMENTTYPE_HeroCombine = 7;	// ╘фузесйЁ╓└С╝ть▄╔lС╝▄к┬╝Ф╡ёて
         public const uint ACHIEVEMENTTYPE_APRecover = 8;	// АЁ╣\╠т╔с╝влсАЁ╓└С╝┬Ф╩╨▌сектп║е╝╡╞└Еы╝ё╘┘Б╪ы║г╞╖┼╒сл╝ё╘┘Б╪
         public const uint ACHIEVEMENTTYPE_ChangeMoney = 9;	// └э╔ссл╕Б╘▌╡то╘▌╡еи╣╡п╩┘═╠ь
-        public const uint ACHIEVEMENTTYPE_PointDraw = 10;	// Еы▐м▌╩┬╝Ф╡ё╘▌╡еи╣╡п╩┘═╠ь
+        public const uint ACHIEVEMENTTYPE_PointDraw = 10;
+
+        /// <summary>Achievement kinds whose targets are price rows 901 to 909.</summary>
+        public enum Types
+        {
+            NORMAL_MONSTERS,
+            NORMAL_MONSTERS_N4,
+            POINT_BOX,
+            GOLDFINGER,
+            ARENA,
+            QUEST,
+            FRIENDPENALTY,
+            TRAVEL,
+            BLUE_BOX,
+        }	// Еы▐м▌╩┬╝Ф╡ё╘▌╡еи╣╡п╩┘═╠ь
 
 		public long lAID;
 		public uint uAchievementID;	// ─┌╨┼╧в

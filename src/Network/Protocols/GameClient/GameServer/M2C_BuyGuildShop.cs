@@ -71,7 +71,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
             BinaryUnpacker p = new BinaryUnpacker(UnpackData);
             if (unpackID)
             {
-                ID = (TELRELIN.Network.Protocols.ProtocolID)p.GetU32();
+                ID = (TELRELIN.Network.ProtocolID)p.GetU32();
             }
 
             UnpackMembers(ref p);

@@ -1,6 +1,5 @@
 namespace TELRELIN.Network.Protocols.GameClient.GameServer
 {
-	using TELRELIN.Network.Protocols.Public;
 	
 	/// <summary>
 	/// Server reply to a crystal exchange: success flag, new index, updated resources and points, a

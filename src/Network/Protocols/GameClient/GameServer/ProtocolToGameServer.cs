@@ -1,7 +1,5 @@
 using System;
-using TELRELIN.Lib;
 using TELRELIN.Network;
-using TELRELIN.UI;
 using UnityEngine;
 
 

@@ -748,7 +748,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
             }
             // Arrays are parsed with the same element types used in DefaultToString; ParseArray
             // sets the field through out, so a failed parse can leave it replaced.
-            if (!ProtocolBase.ParseArray<uint>(ref p,out 	this.map))
+            if (!ProtocolBase.ParseArray(ref p,out 	this.map))
             {
                 return false;
             }
@@ -1149,7 +1149,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
             {
                 return false;
             }
-            if (!ProtocolBase.ParseArray<long>(ref p,out 	this.ExploreHeros))
+            if (!ProtocolBase.ParseArray(ref p,out 	this.ExploreHeros))
             {
                 return false;
             }
@@ -1163,7 +1163,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
             {
                 return false;
             }
-            if (!ProtocolBase.ParseArray<long>(ref p,out 	this.TreasureNotifys))
+            if (!ProtocolBase.ParseArray(ref p,out 	this.TreasureNotifys))
             {
                 return false;
             }

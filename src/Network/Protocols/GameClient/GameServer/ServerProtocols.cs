@@ -1,7 +1,6 @@
 using System;
 using Newtonsoft.Json;
 using TELRELIN;
-using TELRELIN.Network.Protocols.GameClient.LogServer;
 
 namespace TELRELIN.Network.Protocols.GameClient.GameServer
 {
