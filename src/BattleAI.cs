@@ -962,6 +962,11 @@ public class BattleAI : CoroutineManager
 
     protected void CreateShieldResult(Battler defender, List<int> shields)
     {
+        ShieldResult result = new ShieldResult();
+        result.owner = defender.m_nIndex;
+        result.name = defender.Name;
+        result.shields = shields.ToArray();
+        m_ActionResules.Add(result);
     }
 
     protected void CreatePuzzleResult(Battler attacker, _MAGICDATA_ magicdata)
