@@ -229,7 +229,7 @@ public class BattleAI : CoroutineManager
                 continue;
             }
             range.Add(defender);
-            return range;
+            return m_SameRange = range;
         }
         return m_SameRange = range;
     }
@@ -1946,7 +1946,7 @@ public class BattleAI : CoroutineManager
                 return null;
             }
             _MAGICDATA_ ret = m_MagicData;
-            if (m_Hero.MagicData != null)
+            if (m_Hero.HeroData != null)
             {
                 m_MagicData = _MAGICDATA_.GetMagicGroupLevel(m_Hero.HeroData.uNormalAttack, (byte)(1));
             }

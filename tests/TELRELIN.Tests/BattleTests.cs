@@ -49,5 +49,14 @@ namespace TELRELIN.Tests
             Load("rule1=1 range1=3", "buffs=2", "");
             Assert.Equal(3, Create(1).GetCurrentShieldResult()[2].shields.Length);
         }
+
+        [Fact]
+        public void SameRangeAfterEnemySingleHitsThatEnemy()
+        {
+            Load("rule1=1 range1=3 rule2=15 range2=1", "", "");
+            BattleAI battle = Create(1);
+            battle.LoadOrder(new short[] { 1 });
+            Assert.Equal(BattleAI.Winner.HERO, battle.GetWinnder());
+        }
     }
 }
