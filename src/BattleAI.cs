@@ -3124,8 +3124,8 @@ public class BattleAI : CoroutineManager
                     m_AI.m_ActionResules.RemoveAt(i--);
                 }
             }
-            m_AI.m_HerosHP = m_PeculData.nParam[m_nRuleIndex, 0] * m_AI.m_HerosMaxHP / 100 + m_PeculData.nParam[m_nRuleIndex, 1];
-            m_AI.CreateHPResult(defender, 1, false, (float)m_AI.m_HerosHP / (float)m_AI.m_HerosMaxHP, 0);
+            defender.AddHP(m_PeculData.nParam[m_nRuleIndex, 0] * max / 100 + m_PeculData.nParam[m_nRuleIndex, 1] - now);
+            m_AI.CreateHPResult(defender, 1, false, (float)defender.HP / (float)max, 0);
         }
     }
 

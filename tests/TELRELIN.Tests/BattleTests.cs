@@ -58,5 +58,15 @@ namespace TELRELIN.Tests
             battle.LoadOrder(new short[] { 1 });
             Assert.Equal(BattleAI.Winner.HERO, battle.GetWinnder());
         }
+
+        [Fact]
+        public void PVPAvoidDeadRevivesTheEnemy()
+        {
+            Load("rule1=1 range1=3 param1_1=1000", "", "max_hp=100 attack=1");
+            BattleAI battle = Create(2, 3);
+            battle.LoadOrder(new short[] { 1 });
+            Assert.Equal(50, battle.GetCurrentHPResult(1).delta);
+            Assert.Equal(990, battle.m_HerosHP);
+        }
     }
 }
