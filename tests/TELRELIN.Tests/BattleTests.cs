@@ -68,5 +68,14 @@ namespace TELRELIN.Tests
             Assert.Equal(50, battle.GetCurrentHPResult(1).delta);
             Assert.Equal(990, battle.m_HerosHP);
         }
+
+        [Fact]
+        public void PVPEnemyWithoutSkillKeepsAttacking()
+        {
+            Load("rule1=1 range1=3 param1_1=1000", "", "max_hp=10000 attack=1");
+            BattleAI battle = Create(2);
+            battle.LoadOrder(new short[] { 1, 1, 1, 1, 1 });
+            Assert.Equal(980, battle.m_HerosHP);
+        }
     }
 }
