@@ -90,4 +90,26 @@ namespace TELRELIN.Tests
 			Assert.Equal("1, " + token + ",", receiver.Got);
 		}
 	}
+
+	public class AssetBundleInfoTests
+	{
+		[Fact]
+		public void CatalogueLineParsesAndWritesBack()
+		{
+			string line = "1.0.2.0.3\tui.unity3d\t2048\t0badf00d";
+			AssetBundleInfo info = AssetBundleInfo.Parse(line.Split('\t'));
+
+			Assert.Equal(10203, info.VersionNum);
+			Assert.Equal("ui.unity3d", info.Filename);
+			Assert.Equal(2048, info.Size);
+			Assert.Equal(0x0badf00du, info.CRC);
+			Assert.Equal(line, info.ToString());
+
+			info.VersionNum = 20345;
+			Assert.Equal("2.0.3.4.5", info.Version);
+
+			Assert.Null(AssetBundleInfo.Parse("//1.0.0.0.0\told.unity3d\t1\t0".Split('\t')));
+			Assert.Null(AssetBundleInfo.Parse("1.0.0.0.0\tshort.unity3d\t1".Split('\t')));
+		}
+	}
 }
