@@ -112,4 +112,122 @@ namespace TELRELIN.Tests
 			Assert.Null(AssetBundleInfo.Parse("1.0.0.0.0\tshort.unity3d\t1".Split('\t')));
 		}
 	}
+
+	public class LibraryPartTests
+	{
+		class ListTarget : ILogTarget
+		{
+			public readonly List<string> Lines = new List<string>();
+			public void Notice(string msg) { Lines.Add("N " + msg); }
+			public void Warning(string msg) { Lines.Add("W " + msg); }
+			public void Error(string msg) { Lines.Add("E " + msg); }
+		}
+
+		[Fact]
+		public void LoggerWritesOnlyUnfilteredLevels()
+		{
+			ListTarget target = new ListTarget();
+			Logger.Instance.Initialize(target);
+			Logger.Instance.SetFilter(Logger.Priority.Warning);
+
+			Logger.Instance.Notice("n {0}", 1);
+			Logger.Instance.Warning("w");
+			Logger.Instance.Error("e {0}", "x");
+
+			Assert.Equal(2, target.Lines.Count);
+			Assert.StartsWith("N ", target.Lines[0]);
+			Assert.EndsWith(" n 1", target.Lines[0]);
+			Assert.StartsWith("E ", target.Lines[1]);
+			Assert.EndsWith(" e x", target.Lines[1]);
+		}
+
+		static IEnumerator Child(List<string> log)
+		{
+			log.Add("child 1");
+			yield return null;
+			log.Add("child 2");
+		}
+
+		static IEnumerator Parent(List<string> log)
+		{
+			log.Add("parent 1");
+			yield return Child(log);
+			log.Add("parent 2");
+		}
+
+		static IEnumerator Forever(List<string> log)
+		{
+			while (true)
+			{
+				log.Add("step");
+				yield return null;
+			}
+		}
+
+		[Fact]
+		public void CoroutineChildRunsBeforeParentResumesAndStopEndsARoutine()
+		{
+			CoroutineManager manager = new CoroutineManager();
+			List<string> log = new List<string>();
+			manager.StartCoroutine(Parent(log));
+			while (manager.GetCoroutineCount() > 0)
+				manager.Execute();
+			Assert.Equal(new[] { "parent 1", "child 1", "child 2", "parent 2" }, log);
+
+			log.Clear();
+			uint handle = manager.StartCoroutine(Forever(log));
+			manager.Execute();
+			manager.StopCoroutine(handle);
+			manager.Execute();
+			Assert.Single(log);
+			Assert.False(manager.HaveCoroutine(handle));
+		}
+
+		[Fact]
+		public void RandomSeed5489GivesMT19937ReferenceOutputs()
+		{
+			Random r = new Random(5489);
+			uint[] expected = { 3499211612, 581869302, 3890346734, 3586334585, 545404204 };
+			foreach (uint e in expected)
+				Assert.Equal(e, (uint)(r.NextDouble() * 4294967296.0));
+		}
+
+		[Fact]
+		public void UtilityHelpers()
+		{
+			Utility.Initialize();
+			Assert.Equal(1, Utility.CumulativeDistribution(new[] { 0, 7, 0 }));
+			Assert.Equal(-1, Utility.CumulativeDistribution(new[] { 0, 0 }));
+			// A divider above the total weight adds one slot past the last index.
+			Random r = new Random(1);
+			int[] hits = new int[2];
+			for (int i = 0; i < 200; i++)
+				hits[r.CumulativeDistribution(new[] { 1 }, 2)]++;
+			Assert.True(hits[0] > 0 && hits[1] > 0);
+
+			Assert.Equal(125, Utility.Rate(500, 250));
+			Assert.Equal(3000000, Utility.Rate(2000000, 1500));
+			Assert.Equal(-3000000, Utility.Rate(-2000000, 1500));
+
+			SortedList<uint, string> list = new SortedList<uint, string> { { 10, "a" }, { 20, "b" }, { 30, "c" }, { 40, "d" } };
+			Assert.Equal(new[] { "b", "c", "d" }, list.RangeValue(20u, 40u));
+			Assert.Equal(new[] { "b", "c" }, list.RangeValue(15u, 35u));
+			Assert.Empty(list.RangeValue(41u, 50u));
+			Assert.Empty(list.RangeValue(0u, 5u));
+
+			DateTime date = new DateTime(2020, 1, 2, 3, 4, 5, 678, DateTimeKind.Utc);
+			Assert.InRange((Utility.BigToDate(Utility.BigTime(date)).ToUniversalTime() - date).TotalMilliseconds, -1, 1);
+
+			Color green = Utility.NewColor(0xFF00FF00);
+			Assert.Equal(new Color(0, 1, 0, 1), green);
+			Assert.Equal(new Color(0, 1, 0, 0.5f), Utility.NewColor(120f, 1f, 1f, 0.5f));
+
+			Hashtable query = Utility.ParseQuery("a=1&b=2&a=3&c=&d=x=y");
+			Assert.Equal(2, query.Count);
+			Assert.Equal("1", query["a"]);
+			Assert.Equal("2", query["b"]);
+
+			Assert.Equal("900150983cd24fb0d6963f7d28e17f72", Utility.MD5("abc"));
+		}
+	}
 }
