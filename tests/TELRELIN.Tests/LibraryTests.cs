@@ -230,4 +230,92 @@ namespace TELRELIN.Tests
 			Assert.Equal("900150983cd24fb0d6963f7d28e17f72", Utility.MD5("abc"));
 		}
 	}
+
+	public class RecordHelperTests
+	{
+		[Fact]
+		public void PvpAddScore()
+		{
+			DB_PVP_DATA pvp = new DB_PVP_DATA { Level = 10, Score = 100 };
+			// Same level (1) and a rival 15% ahead (2): a win adds both.
+			Assert.Equal(3, pvp.AddScore(false, false, 115, 10));
+			Assert.Equal(103u, pvp.Score);
+			// A rival 25 levels up (1) and behind on score (3): a loss takes the larger.
+			Assert.Equal(-3, pvp.AddScore(true, false, 50, 35));
+			Assert.Equal(100u, pvp.Score);
+			Assert.Equal(3, pvp.AddScore(false, true, 0, 0));
+
+			DB_PVP_DATA low = new DB_PVP_DATA { Score = 2 };
+			Assert.Equal(0, low.AddScore(true, true, 0, 0));
+			Assert.Equal(-2, low.AddScore(true, false, 50, 0));
+			Assert.Equal(0u, low.Score);
+		}
+
+		[Fact]
+		public void ActivityIsActiveInsideDatesAndWeeklyWindow()
+		{
+			// Wednesday 10:00 up to Wednesday 12:00, in January 2024.
+			DB_ACTIVITY_DATA activity = new DB_ACTIVITY_DATA
+			{
+				date_start = new DateTime(2024, 1, 1).Ticks,
+				date_end = new DateTime(2024, 2, 1).Ticks,
+				time_start = 310,
+				time_end = 312,
+			};
+			Assert.True(activity.IsActive(new DateTime(2024, 1, 3, 10, 0, 0)));
+			Assert.True(activity.IsActive(new DateTime(2024, 1, 10, 11, 59, 0)));
+			Assert.False(activity.IsActive(new DateTime(2024, 1, 3, 12, 0, 0)));
+			Assert.False(activity.IsActive(new DateTime(2024, 1, 4, 10, 0, 0)));
+			Assert.False(activity.IsActive(new DateTime(2024, 2, 7, 10, 0, 0)));
+		}
+
+		[Fact]
+		public void FriendAndMailFlagsSetAndClearTheirOwnBits()
+		{
+			M2C_DB_FRIEND_DATA friend = new M2C_DB_FRIEND_DATA { flag = 5 };
+			friend.SetLock(true);
+			Assert.True(friend.IsLock());
+			friend.SetLock(false);
+			Assert.False(friend.IsLock());
+			Assert.Equal(5u, friend.flag);
+
+			M2C_DB_MAIL_DATA mail = new M2C_DB_MAIL_DATA();
+			mail.SetLock(true);
+			mail.SetRead(true);
+			mail.SetGetItem(true);
+			Assert.True(mail.IsLock() && mail.IsRead() && mail.IsGetItem());
+			mail.SetRead(false);
+			Assert.True(mail.IsLock() && !mail.IsRead() && mail.IsGetItem());
+			mail.SetLock(false);
+			mail.SetGetItem(false);
+			Assert.Equal(0u, mail.flag);
+		}
+
+		[Fact]
+		public void HeroTeamPositionsAndFlagBitsStayApart()
+		{
+			DB_HERO_DATA hero = new DB_HERO_DATA();
+			Assert.False(hero.IsOrganize());
+			hero.SetTeamPos(5, 7);
+			hero.SetTeamPos(2, 5);
+			hero.SetTeamPos(2, 3);
+			hero.SetLock(true);
+			hero.SetPVP(true);
+			hero.SetFriendLeader();
+			hero.SetTutorialDraw();
+
+			Assert.Equal(3, hero.GetTeamPos(2));
+			Assert.Equal(7, hero.GetTeamPos(5));
+			Assert.Equal(0, hero.GetTeamPos(0));
+			Assert.True(hero.IsOrganize());
+			Assert.True(hero.IsLock() && hero.IsPVP() && hero.IsFriendLeader() && hero.IsTutorialDraw());
+
+			hero.SetPVP(false);
+			hero.SetLock(false);
+			hero.SetTeamPos(2, 0);
+			hero.SetTeamPos(5, 0);
+			Assert.False(hero.IsOrganize());
+			Assert.Equal(0x60000000u, hero.flag);
+		}
+	}
 }
