@@ -86,9 +86,13 @@ namespace TELRELIN.Network
 			return DefaultParse(ref p);
 		}
 
+		/// <summary>
+		/// A direct subclass calls this when its text starts with '{' and skips a base block only
+		/// on true. ProtocolBase writes no text, so that '{' opens the subclass's first field.
+		/// </summary>
 		public virtual bool DefaultParse(ref string p)
 		{
-			return true;
+			return false;
 		}
 
 		/// <summary>

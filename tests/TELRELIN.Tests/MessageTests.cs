@@ -1,3 +1,7 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using TELRELIN.Network;
 using TELRELIN.Network.Protocols.GameClient.GameServer;
 using Xunit;
@@ -18,6 +22,99 @@ namespace TELRELIN.Tests
             Assert.Equal(7ul, got.EndPointID);
             Assert.Equal("to", got.pReciverID);
             Assert.Equal("from", got.pSenderID);
+        }
+
+        [Fact]
+        public void EveryMessageReadsBackItsBinaryAndTextForms()
+        {
+            List<string> failures = new List<string>();
+            foreach (Type type in typeof(ProtocolBase).Assembly.GetTypes().OrderBy(t => t.FullName))
+            {
+                if (!type.IsSubclassOf(typeof(ProtocolBase)) || type.IsAbstract || type.GetConstructor(Type.EmptyTypes) == null) continue;
+                int seed = 0;
+                ProtocolBase sent = (ProtocolBase)Make(type, ref seed);
+                foreach (bool binary in new[] { true, false })
+                {
+                    List<string> diffs = new List<string>();
+                    try
+                    {
+                        object data = sent.ToString();
+                        if (binary)
+                        {
+                            sent.Pack();
+                            data = sent.Data;
+                            // By design Pong packs to a single zero byte without its ID, and its
+                            // Unpack reads nothing; every other message leads with its ID.
+                            if (type != typeof(Pong) && ProtocolBase.UnpackProtocolID(sent.Data) != sent.ID) diffs.Add("ID");
+                        }
+                        MethodInfo load = type.GetMethod("Load", BindingFlags.Public | BindingFlags.Static, null, new[] { data.GetType() }, null);
+                        Compare(sent, load.Invoke(null, new[] { data }), "", binary, diffs);
+                    }
+                    catch (Exception e)
+                    {
+                        diffs.Add((e.InnerException ?? e).GetType().Name);
+                    }
+                    if (diffs.Count > 0) failures.Add(type.Name + (binary ? " binary:" : " text:") + string.Join(";", diffs));
+                }
+            }
+            Assert.True(failures.Count == 0, string.Join("\n", failures));
+        }
+
+        static IEnumerable<FieldInfo> Fields(Type type)
+        {
+            return type.GetFields(BindingFlags.Public | BindingFlags.Instance).Where(f => f.DeclaringType != typeof(ProtocolBase));
+        }
+
+        // Every value differs from its type's default and, mostly, from the other fields' values,
+        // so a field read into the wrong place shows.
+        static object Make(Type type, ref int seed)
+        {
+            seed++;
+            if (type == typeof(string)) return "s" + seed;
+            if (type == typeof(bool)) return true;
+            if (type == typeof(float)) return seed + 0.5f;
+            if (type == typeof(double)) return seed + 0.25;
+            if (type.IsArray)
+            {
+                Array array = Array.CreateInstance(type.GetElementType(), 2);
+                for (int i = 0; i < array.Length; i++) array.SetValue(Make(type.GetElementType(), ref seed), i);
+                return array;
+            }
+            if (typeof(ProtocolBase).IsAssignableFrom(type))
+            {
+                object message = Activator.CreateInstance(type);
+                foreach (FieldInfo field in Fields(type)) field.SetValue(message, Make(field.FieldType, ref seed));
+                return message;
+            }
+            // Kept within a byte's range; signed values are negative, so their two's-complement
+            // hex text is read back too.
+            int small = seed % 120 + 1;
+            if (type == typeof(byte) || type == typeof(ushort) || type == typeof(uint) || type == typeof(ulong)) return Convert.ChangeType(small, type);
+            return Convert.ChangeType(-small, type);
+        }
+
+        static void Compare(object sent, object got, string path, bool binary, List<string> diffs)
+        {
+            if (sent is ProtocolBase)
+            {
+                if (got == null) diffs.Add(path + " null");
+                else foreach (FieldInfo field in Fields(sent.GetType()))
+                {
+                    // By design M2C_DB_ADVENTURER_DATA packs its two timers as milliseconds left from
+                    // now and unpacks them onto the local startup clock, so they never come back
+                    // as sent.
+                    if (binary && field.DeclaringType == typeof(M2C_DB_ADVENTURER_DATA)
+                        && (field.Name == nameof(M2C_DB_ADVENTURER_DATA.lExploreBackTime) || field.Name == nameof(M2C_DB_ADVENTURER_DATA.lSleepTime))) continue;
+                    Compare(field.GetValue(sent), field.GetValue(got), path + "." + field.Name, binary, diffs);
+                }
+            }
+            else if (sent is Array)
+            {
+                Array want = (Array)sent, have = (Array)got;
+                if (have == null || have.Length != want.Length) diffs.Add(path + " length");
+                else for (int i = 0; i < want.Length; i++) Compare(want.GetValue(i), have.GetValue(i), path + "[" + i + "]", binary, diffs);
+            }
+            else if (!Equals(sent, got)) diffs.Add(path + " " + sent + "->" + got);
         }
     }
 }
