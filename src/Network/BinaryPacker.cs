@@ -175,9 +175,7 @@ namespace TELRELIN.Network
 			PackU16((UInt16)values.Length);
 			for (int i = 0; i < values.Length; ++ i)
 			{
-				SByte value = values[i];
-                // Each element is written as two bytes here, unlike PackS8, which writes one.
-                PackData(BitConverter.GetBytes((Int16)value));
+				PackS8(values[i]);
 			}
 		}
 		

@@ -60,6 +60,14 @@ namespace TELRELIN.Tests
             Assert.True(failures.Count == 0, string.Join("\n", failures));
         }
 
+        [Fact]
+        public void PackedSByteArrayUnpacksToTheSameValues()
+        {
+            BinaryPacker packer = new BinaryPacker();
+            packer.PackArray(new sbyte[] { -2, 5 });
+            Assert.Equal(new sbyte[] { -2, 5 }, new BinaryUnpacker(packer.GetBuffer()).GetArray_sbyte());
+        }
+
         static IEnumerable<FieldInfo> Fields(Type type)
         {
             return type.GetFields(BindingFlags.Public | BindingFlags.Instance).Where(f => f.DeclaringType != typeof(ProtocolBase));
