@@ -61,6 +61,22 @@ namespace TELRELIN.Tests
         }
 
         [Fact]
+        public void TextTokenWithoutCommaFailsAndAbsentFieldsKeepTheirValues()
+        {
+            A2M_ReciveEnergy message = new A2M_ReciveEnergy { login_id = 42, EndPointID = 7, pReciverID = "to", pSenderID = "from" };
+
+            // Text that ends after a field, or a '}' where a field would start, leaves the rest.
+            Assert.True(message.Parse("2b,"));
+            Assert.Equal((0x2bL, 7ul, "to", "from"), (message.login_id, message.EndPointID, message.pReciverID, message.pSenderID));
+            Assert.True(message.Parse("2c,8,}"));
+            Assert.Equal((0x2cL, 8ul, "to", "from"), (message.login_id, message.EndPointID, message.pReciverID, message.pSenderID));
+
+            // A number or a string with no ',' after it fails.
+            Assert.False(message.Parse("2d"));
+            Assert.False(message.Parse("2d,9,x"));
+        }
+
+        [Fact]
         public void PackedSByteArrayUnpacksToTheSameValues()
         {
             BinaryPacker packer = new BinaryPacker();
