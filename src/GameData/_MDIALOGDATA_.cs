@@ -114,8 +114,9 @@ namespace TELRELIN.GameData
 		}
 
 		/// <summary>
-		/// Returns a copy of one randomly chosen feeling group's rows ordered by order. cServant 1
-		/// selects the witch tables and any other value selects the maid tables.
+		/// Returns a copy of the rows, ordered by order, of one feeling group drawn at random among
+		/// those whose value is below cLevel. cServant 1 selects the witch tables and any other
+		/// value selects the maid tables.
 		/// </summary>
 		public static SortedList<uint, _MDIALOGDATA_> GetFeelingDialog(byte cServant, byte cLevel) {
 			var uNowWitchFeelingDialogList = new List<uint>();
@@ -124,9 +125,9 @@ namespace TELRELIN.GameData
 				for (int i = 0; i < WitchFeelingDialog.Count; i++)
 					if (WitchFeelingDialog.ElementAt(i).Value < cLevel)
 						uNowWitchFeelingDialogList.Add(WitchFeelingDialog.ElementAt(i).Key);
-				// This returns null when the drawn index is at or past the count, which always
-				// happens when the table is empty, or when the chosen group has no rows.
-				var m = Utility.GetRandomInt(WitchFeelingDialog.Count);
+				// The draw is over the groups below cLevel. With none, m is the count and this
+				// returns null, as it does when the chosen group has no rows.
+				var m = uNowWitchFeelingDialogList.Count > 0 ? WitchFeelingDialog.IndexOfKey(uNowWitchFeelingDialogList[Utility.GetRandomInt(uNowWitchFeelingDialogList.Count)]) : WitchFeelingDialog.Count;
 				if (m < WitchFeelingDialog.Count)
 					if (WitchDialog.ContainsKey(WitchFeelingDialog.ElementAt(m).Key)) {
 						for (int i = 0; i < WitchDialog[WitchFeelingDialog.ElementAt(m).Key].Count; i++)
@@ -140,7 +141,7 @@ namespace TELRELIN.GameData
 				for (int i = 0; i < MaidFeelingDialog.Count; i++)
 					if (MaidFeelingDialog.ElementAt(i).Value < cLevel)
 						uNowWitchFeelingDialogList.Add(MaidFeelingDialog.ElementAt(i).Key);
-				var m = Utility.GetRandomInt(MaidFeelingDialog.Count);
+				var m = uNowWitchFeelingDialogList.Count > 0 ? MaidFeelingDialog.IndexOfKey(uNowWitchFeelingDialogList[Utility.GetRandomInt(uNowWitchFeelingDialogList.Count)]) : MaidFeelingDialog.Count;
 				if (m < MaidFeelingDialog.Count)
 					if (MaidDialog.ContainsKey(MaidFeelingDialog.ElementAt(m).Key)) {
 						for (int i = 0; i < MaidDialog[MaidFeelingDialog.ElementAt(m).Key].Count; i++)

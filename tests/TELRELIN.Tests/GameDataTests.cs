@@ -93,5 +93,19 @@ namespace TELRELIN.Tests
             Assert.Equal(51, hero.Attr.nResume);
             Assert.Equal(20, hero.Attr.nDEF);
         }
+
+        [Fact]
+        public void FeelingDialogDrawsOnlyGroupsBelowTheLevel()
+        {
+            Utility.Initialize();
+            _MDIALOGDATA_.Load(new List<Dictionary<string, string>> {
+                Row("id", "1", "group", "1", "order", "1", "type", "1", "finval", "5"),
+                Row("id", "2", "group", "2", "order", "1", "type", "1", "finval", "50"),
+            });
+
+            Assert.Null(_MDIALOGDATA_.GetFeelingDialog(0, 0));
+            for (int i = 0; i < 20; i++)
+                Assert.Equal(1u, _MDIALOGDATA_.GetFeelingDialog(0, 10).Values[0].uGroup);
+        }
     }
 }
