@@ -1,0 +1,110 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Threading;
+using TELRELIN.GameData;
+using TELRELIN.Network;
+using TELRELIN.Network.Protocols.GameClient.GameServer;
+using TELRELIN.Stubs;
+using UnityEngine;
+using Xunit;
+
+namespace TELRELIN.Tests
+{
+    public class StartTests
+    {
+        class Component : GameMain
+        {
+            public readonly List<ProtocolBase> Received = new List<ProtocolBase>();
+
+            protected override void OnReceive(ProtocolBase message)
+            {
+                base.OnReceive(message);
+                Received.Add(message);
+            }
+        }
+
+        // The component started against the stand-in server of the _CONNECTION_ row, run until
+        // the push token has come back (so the connection stands); both are ended on Dispose.
+        sealed class Session : IDisposable
+        {
+            public readonly Component Main = new Component();
+            public readonly GameServer Server;
+
+            public Session()
+            {
+                GameDataLoader.LoadAll();
+                _CONNECTION_ row = _GAMEDATA_<uint, _CONNECTION_>.GetByIndex(0);
+                Server = new GameServer(row.pIP, row.wPort);
+                Server.Start();
+                Main.Start();
+                Run(1);
+            }
+
+            // Runs frames until the component has received count messages (at most 5 s).
+            public void Run(int count)
+            {
+                Stopwatch clock = Stopwatch.StartNew();
+                while (Main.Received.Count < count && clock.ElapsedMilliseconds < 5000)
+                {
+                    Main.Update();
+                    Thread.Sleep(5);
+                }
+                Assert.Equal(count, Main.Received.Count);
+            }
+
+            public List<ProtocolBase> ServerReceived()
+            {
+                lock (Server.Received)
+                    return new List<ProtocolBase>(Server.Received);
+            }
+
+            public void Dispose()
+            {
+                Main.OnDestroy();
+                Server.Stop();
+            }
+        }
+
+        [Fact]
+        public void PushTokenReachesTheServer()
+        {
+            using (Session session = new Session())
+            {
+                string token = new AndroidJavaClass("").GetStatic<AndroidJavaObject>("").Call<string>("GetNotifyToken");
+                C2A_NotifyToken got = Assert.IsType<C2A_NotifyToken>(Assert.Single(session.ServerReceived()));
+                Assert.Equal(C2A_NotifyToken.PLATFORM_ANDROID, got.platform);
+                Assert.Equal(token, got.token);
+            }
+        }
+
+        [Fact]
+        public void TypedLineComesBackDecodedAsTheSameMessage()
+        {
+            using (Session session = new Session())
+            {
+                session.Main.SendMessage("OnInput", "A2M_ReciveEnergy 2a,7,to,from,");
+                session.Run(2);
+
+                A2M_ReciveEnergy got = Assert.IsType<A2M_ReciveEnergy>(session.Main.Received[1]);
+                Assert.Equal("2a,7,to,from,", got.ToString());
+            }
+        }
+
+        [Fact]
+        public void LineWithUnknownClassOrUnreadableTextIsNotSent()
+        {
+            using (Session session = new Session())
+            {
+                session.Main.SendMessage("OnInput", "NoSuchMessage 1,");
+                session.Main.SendMessage("OnInput", "C2A_NotifyToken zz,");
+                // A line sent after them comes through; had either gone out, it would be ahead of it.
+                session.Main.SendMessage("OnInput", "C2M_EnergyResume ");
+                session.Run(2);
+
+                Assert.Equal(new[] { "C2A_NotifyToken", "C2M_EnergyResume" },
+                    session.ServerReceived().ConvertAll(message => message.GetType().Name));
+            }
+        }
+    }
+}
