@@ -67,7 +67,7 @@ namespace TELRELIN
         }
 
         /// <summary>
-        /// Coroutine that sends "1,token," to method on component once a push token exists; it may
+        /// Coroutine that sends "1, token," to method on component once a push token exists; it may
         /// run for many frames.
         /// </summary>
         public static IEnumerator GetNotifyTokenCo(MonoBehaviour component, string method)
@@ -82,7 +82,7 @@ namespace TELRELIN
             if (token != String.Empty)
             {
                 UnityEngine.Debug.Log("token != null");
-                component.SendMessage(method, "1," + token + ",");
+                component.SendMessage(method, "1, " + token + ",");
                 yield break;
             }
 
@@ -110,7 +110,7 @@ namespace TELRELIN
                 yield return null;
             }
 
-            component.SendMessage(method, "1," + token + ",");
+            component.SendMessage(method, "1, " + token + ",");
         }
 
         static String GetNotifyToken()
