@@ -74,7 +74,8 @@ namespace TELRELIN.Tests
                 string token = new AndroidJavaClass("").GetStatic<AndroidJavaObject>("").Call<string>("GetNotifyToken");
                 C2A_NotifyToken got = Assert.IsType<C2A_NotifyToken>(Assert.Single(session.ServerReceived()));
                 Assert.Equal(C2A_NotifyToken.PLATFORM_ANDROID, got.platform);
-                Assert.Equal(token, got.token);
+                // Native sends "1, <token>,": the token text keeps the space after the comma.
+                Assert.Equal(" " + token, got.token);
             }
         }
 
