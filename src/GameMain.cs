@@ -17,6 +17,8 @@ namespace TELRELIN
     {
         GameServerEndPoint m_EndPoint;
         readonly CoroutineManager m_Coroutine = new CoroutineManager();
+        M2C_CreateBattle m_CreateBattle;
+        protected BattleAI m_Battle;
 
         public void Start()
         {
@@ -59,6 +61,17 @@ namespace TELRELIN
                 Logger.Instance.Warning("Not sent, unknown message class or text: " + line);
                 return;
             }
+            C2M_BattleResult result = message as C2M_BattleResult;
+            if (result != null && m_Battle != null)
+            {
+                m_Battle = CreateBattle(m_CreateBattle);
+                m_Battle.LoadOrder(result.orders);
+                Logger.Instance.Notice(m_Battle.GetWinnder() + " HP " + m_Battle.m_HerosHP + " of " + m_Battle.m_HerosMaxHP + " round " + m_Battle.m_Round
+                    + " exp " + m_Battle.m_GainExp + " money " + m_Battle.m_GainMoney);
+                foreach (BattleAI.DropResult drop in m_Battle.m_Drops)
+                    Logger.Instance.Notice(drop.ToString());
+                result.orders = m_Battle.Orders;
+            }
             Send(message);
         }
 
@@ -80,6 +93,26 @@ namespace TELRELIN
         protected virtual void OnReceive(ProtocolBase message)
         {
             Logger.Instance.Notice(message.GetType().Name + " " + message);
+            if (!(message is M2C_CreateBattle)) return;
+            m_CreateBattle = (M2C_CreateBattle)message;
+            m_Battle = CreateBattle(m_CreateBattle);
+            if (m_Battle != null)
+                foreach (BattleAI.ActionResult opening in m_Battle.m_ActionResules)
+                    Logger.Instance.Notice(opening.ToString());
+        }
+
+        // A battle spends its message's reborn tickets, so each one is made on a copy of it; null
+        // when the point row or its group's vestiges row is missing.
+        BattleAI CreateBattle(M2C_CreateBattle message)
+        {
+            _POINTDATA_ point = _GAMEDATA_<uint, _POINTDATA_>.GetData(message.point);
+            _VESTIGESDATA_ vestiges = point == null ? null : _GAMEDATA_<uint, _VESTIGESDATA_>.GetData(point.uGroup);
+            if (vestiges == null)
+            {
+                Logger.Instance.Warning("No battle, no point or vestiges row for point " + message.point);
+                return null;
+            }
+            return BattleAI.CreateBattle(vestiges, point, (M2C_CreateBattle)GameServerEndPoint.Parse(message.GetType().Name, message.ToString()));
         }
     }
 }

@@ -1,7 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.Threading;
 using TELRELIN.GameData;
+using TELRELIN.Network;
 using TELRELIN.Network.Protocols.GameClient.GameServer;
+using TELRELIN.Stubs;
 using Xunit;
 
 namespace TELRELIN.Tests
@@ -76,6 +80,92 @@ namespace TELRELIN.Tests
             BattleAI battle = Create(2);
             battle.LoadOrder(new short[] { 1, 1, 1, 1, 1 });
             Assert.Equal(980, battle.m_HerosHP);
+        }
+
+        class Component : GameMain
+        {
+            public readonly List<BattleAI> Battles = new List<BattleAI>();
+
+            protected override void OnReceive(ProtocolBase message)
+            {
+                base.OnReceive(message);
+                Battles.Add(m_Battle);
+            }
+        }
+
+        // Starts the component against the stand-in server on the shipped data and types each
+        // line once the one before has come back; main.Battles[i] is the battle after the i-th
+        // message received (0: the push token). Returns what the server got.
+        static List<ProtocolBase> Play(Component main, params string[] lines)
+        {
+            GameDataLoader.LoadAll();
+            _CONNECTION_ row = _GAMEDATA_<uint, _CONNECTION_>.GetByIndex(0);
+            GameServer server = new GameServer(row.pIP, row.wPort);
+            server.Start();
+            main.Start();
+            try
+            {
+                for (int i = 0; i <= lines.Length; i++)
+                {
+                    if (i > 0) main.OnInput(lines[i - 1]);
+                    for (Stopwatch clock = Stopwatch.StartNew(); main.Battles.Count <= i && clock.ElapsedMilliseconds < 5000; Thread.Sleep(5))
+                        main.Update();
+                }
+                Assert.Equal(lines.Length + 1, main.Battles.Count);
+                lock (server.Received)
+                    return new List<ProtocolBase>(server.Received);
+            }
+            finally
+            {
+                main.OnDestroy();
+                server.Stop();
+            }
+        }
+
+        static DB_HERO_DATA Hero(uint id, byte type)
+        {
+            return new DB_HERO_DATA { uniqID = id, heroID = id, rank = 1, level = 1, type = type, element = type, peculiarity = 1, skill = 101 };
+        }
+
+        // Point 1 is two waves of monsters, point 2 of group 5000 a PVP fight; one reborn ticket.
+        static string CreateBattleLine(uint point)
+        {
+            string pvp = new DB_PVP_DATA { Score = 1000, AtkTeams = new[] { Hero(1002, 2), Hero(1003, 3) } }.ToString();
+            return "M2C_CreateBattle " + new M2C_CreateBattle { point = point, seed = 42, heros = new[] { Hero(1001, 1), Hero(1002, 2), Hero(1003, 3) },
+                reborn_ticket = new short[] { 1, -32768 }, rate_exp = 100, rate_money = 100, rate_drop = 100, param = pvp.Replace(",", "#") };
+        }
+
+        static short[] SentOrders(ProtocolBase message)
+        {
+            return Assert.IsType<C2M_BattleResult>(message).orders;
+        }
+
+        [Fact]
+        public void ReceivedCreateBattleStartsItsKindOfBattleOrNoneWithoutItsPoint()
+        {
+            Component main = new Component();
+            List<ProtocolBase> sent = Play(main, CreateBattleLine(1), CreateBattleLine(2), CreateBattleLine(99), "C2M_BattleResult [1,8000,8000,],,,");
+
+            Assert.IsType<VestigesBattle>(main.Battles[1]);
+            Assert.IsType<PVPBattle>(main.Battles[2]);
+            Assert.Null(main.Battles[3]);
+            Assert.Equal(new short[] { 1, -32768, -32768 }, SentOrders(sent[4]));
+        }
+
+        [Fact]
+        public void OrdersReplayOnAFreshBattleAndStopAtARejectedOne()
+        {
+            Component main = new Component();
+            string orders = "C2M_BattleResult [1,8000,2,4,8,10,20,40,80,100,1,2,4,],,,";
+            List<ProtocolBase> sent = Play(main, CreateBattleLine(1), orders, orders, "C2M_BattleResult [1,8000,2,8000,4,],,,");
+
+            Func<BattleAI, string> outcome = battle => battle.GetWinnder() + " " + battle.m_HerosHP + " " + battle.m_Round + " " + battle.m_Drops.Count;
+            Assert.NotSame(main.Battles[2], main.Battles[3]);
+            Assert.Equal(outcome(main.Battles[2]), outcome(main.Battles[3]));
+            Assert.NotEqual(main.Battles[2].m_HerosMaxHP, main.Battles[2].m_HerosHP);
+            Assert.Equal(SentOrders(sent[2]), SentOrders(sent[3]));
+            Assert.Equal(13, SentOrders(sent[2]).Length);
+            Assert.Equal(new short[] { 1, -32768, 2 }, SentOrders(sent[4]));
         }
     }
 }
