@@ -317,5 +317,27 @@ namespace TELRELIN.Tests
 			Assert.False(hero.IsOrganize());
 			Assert.Equal(0x60000000u, hero.flag);
 		}
+
+		[Fact]
+		public void CreateHeroTakesTypeElementAndSkillsFromTheHeroRow()
+		{
+			Utility.Initialize();
+			GameDataLoader.LoadAll();
+			Assert.Null(DB_HERO_DATA.CreateHero(999, 1, 0));
+
+			// Hero 1001 has peculiarity 1 and skill 101 for all three types, only element1 set,
+			// and no puzzle skills.
+			HashSet<byte> types = new HashSet<byte>();
+			for (int i = 0; i < 60; i++)
+			{
+				DB_HERO_DATA hero = DB_HERO_DATA.CreateHero(1001, 1, 0);
+				types.Add(hero.type);
+				Assert.Equal(1, hero.element);
+				Assert.Equal(1u, hero.peculiarity);
+				Assert.Equal(101u, hero.skill);
+				Assert.Equal(0u, hero.puzzle_skill);
+			}
+			Assert.Equal(new HashSet<byte> { 1, 2, 3 }, types);
+		}
 	}
 }
