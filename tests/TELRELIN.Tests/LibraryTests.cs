@@ -339,5 +339,25 @@ namespace TELRELIN.Tests
 			}
 			Assert.Equal(new HashSet<byte> { 1, 2, 3 }, types);
 		}
+
+		[Fact]
+		public void GuildShopCostsReadPriceRowsForTimesOneToFive()
+		{
+			GameDataLoader.LoadAll();
+			// Index is the donation time: 0 and 6 are outside 1-5 (time 0 of money reads row 1006,
+			// time 6 of points reads row 1007, both give 0).
+			int[] point = { 0, 10, 20, 50, 100, 200, 0 };
+			int[] money = { 0, 1000, 2000, 5000, 10000, 20000, 0 };
+			int[] moneyParam = { 0, 1, 2, 5, 10, 20, 0 };
+			for (int t = 0; t <= 6; t++)
+			{
+				Assert.Equal(point[t], DB_GUILD_SHOP_DATA.GetSpendPoint(t));
+				Assert.Equal(point[t], DB_GUILD_SHOP_DATA.GetReturnGuildPointByPoint(t));
+				Assert.Equal(point[t], DB_GUILD_SHOP_DATA.GetReturnContributionByPoint(t));
+				Assert.Equal(money[t], DB_GUILD_SHOP_DATA.GetSpendMoney(t));
+				Assert.Equal(moneyParam[t], DB_GUILD_SHOP_DATA.GetReturnGuildPointByMoney(t));
+				Assert.Equal(moneyParam[t], DB_GUILD_SHOP_DATA.GetReturnContributionByMoney(t));
+			}
+		}
 	}
 }
