@@ -359,5 +359,25 @@ namespace TELRELIN.Tests
 				Assert.Equal(moneyParam[t], DB_GUILD_SHOP_DATA.GetReturnContributionByMoney(t));
 			}
 		}
+
+		static uint Award(uint rank, int percent)
+		{
+			return new DB_WORLDBOSS_DATA { Rank = rank, Percent = percent }.GetAward();
+		}
+
+		[Fact]
+		public void WorldBossAwardMatchesRankThenPercentRowsInclusively()
+		{
+			GameDataLoader.LoadAll();
+			// Rank rows 1 (1-1) and 2 (2-10); percent rows 3 (0-50000) and 4 (50000-100000).
+			Assert.Equal(1u, Award(1, 80));
+			Assert.Equal(2u, Award(2, 0));
+			Assert.Equal(2u, Award(10, 0));
+			Assert.Equal(3u, Award(0, 0));
+			Assert.Equal(3u, Award(11, 50));
+			Assert.Equal(4u, Award(0, 100));
+			// Only rows 22 and 10002 cover 101-200%, and both are skipped.
+			Assert.Equal(0u, Award(0, 101));
+		}
 	}
 }
