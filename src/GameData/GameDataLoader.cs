@@ -12,15 +12,9 @@ namespace TELRELIN.GameData
 	/// </summary>
 	public static class GameDataLoader
 	{
-		public static readonly string DataFolder = Path.Combine(AppContext.BaseDirectory, "Data");
-
 		public static void LoadAll()
 		{
-			LoadAll(DataFolder);
-		}
-
-		public static void LoadAll(string folder)
-		{
+			string folder = Path.Combine(AppContext.BaseDirectory, "Data");
 			foreach (Type type in typeof(_GAMEDATA_).Assembly.GetTypes())
 			{
 				if (!type.IsSubclassOf(typeof(_GAMEDATA_)) || type.IsGenericType) continue;
@@ -33,7 +27,7 @@ namespace TELRELIN.GameData
 			}
 		}
 
-		public static List<Dictionary<string, string>> ReadRows(string path)
+		static List<Dictionary<string, string>> ReadRows(string path)
 		{
 			List<Dictionary<string, string>> rows = new List<Dictionary<string, string>>();
 			string[] lines = File.ReadAllLines(path);
