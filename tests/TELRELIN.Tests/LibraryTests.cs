@@ -317,5 +317,67 @@ namespace TELRELIN.Tests
 			Assert.False(hero.IsOrganize());
 			Assert.Equal(0x60000000u, hero.flag);
 		}
+
+		[Fact]
+		public void CreateHeroTakesTypeElementAndSkillsFromTheHeroRow()
+		{
+			Utility.Initialize();
+			GameDataLoader.LoadAll();
+			Assert.Null(DB_HERO_DATA.CreateHero(999, 1, 0));
+
+			// Hero 1001 has peculiarity 1 and skill 101 for all three types, only element1 set,
+			// and no puzzle skills.
+			HashSet<byte> types = new HashSet<byte>();
+			for (int i = 0; i < 60; i++)
+			{
+				DB_HERO_DATA hero = DB_HERO_DATA.CreateHero(1001, 1, 0);
+				types.Add(hero.type);
+				Assert.Equal(1, hero.element);
+				Assert.Equal(1u, hero.peculiarity);
+				Assert.Equal(101u, hero.skill);
+				Assert.Equal(0u, hero.puzzle_skill);
+			}
+			Assert.Equal(new HashSet<byte> { 1, 2, 3 }, types);
+		}
+
+		[Fact]
+		public void GuildShopCostsReadPriceRowsForTimesOneToFive()
+		{
+			GameDataLoader.LoadAll();
+			// Index is the donation time: 0 and 6 are outside 1-5 (time 0 of money reads row 1006,
+			// time 6 of points reads row 1007, both give 0).
+			int[] point = { 0, 10, 20, 50, 100, 200, 0 };
+			int[] money = { 0, 1000, 2000, 5000, 10000, 20000, 0 };
+			int[] moneyParam = { 0, 1, 2, 5, 10, 20, 0 };
+			for (int t = 0; t <= 6; t++)
+			{
+				Assert.Equal(point[t], DB_GUILD_SHOP_DATA.GetSpendPoint(t));
+				Assert.Equal(point[t], DB_GUILD_SHOP_DATA.GetReturnGuildPointByPoint(t));
+				Assert.Equal(point[t], DB_GUILD_SHOP_DATA.GetReturnContributionByPoint(t));
+				Assert.Equal(money[t], DB_GUILD_SHOP_DATA.GetSpendMoney(t));
+				Assert.Equal(moneyParam[t], DB_GUILD_SHOP_DATA.GetReturnGuildPointByMoney(t));
+				Assert.Equal(moneyParam[t], DB_GUILD_SHOP_DATA.GetReturnContributionByMoney(t));
+			}
+		}
+
+		static uint Award(uint rank, int percent)
+		{
+			return new DB_WORLDBOSS_DATA { Rank = rank, Percent = percent }.GetAward();
+		}
+
+		[Fact]
+		public void WorldBossAwardMatchesRankThenPercentRowsInclusively()
+		{
+			GameDataLoader.LoadAll();
+			// Rank rows 1 (1-1) and 2 (2-10); percent rows 3 (0-50000) and 4 (50000-100000).
+			Assert.Equal(1u, Award(1, 80));
+			Assert.Equal(2u, Award(2, 0));
+			Assert.Equal(2u, Award(10, 0));
+			Assert.Equal(3u, Award(0, 0));
+			Assert.Equal(3u, Award(11, 50));
+			Assert.Equal(4u, Award(0, 100));
+			// Only rows 22 and 10002 cover 101-200%, and both are skipped.
+			Assert.Equal(0u, Award(0, 101));
+		}
 	}
 }
