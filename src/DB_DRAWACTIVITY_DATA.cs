@@ -104,9 +104,9 @@ public class DB_DRAWACTIVITY_DATA : ProtocolBase
 		sResult += ProtocolBase.ArrayToString(Adventurers)+",";
 		sResult += lStartTime.ToString("x")+",";
 		sResult += lEndTime.ToString("x")+",";
-		// The float is written with ToString and not in hex, so the text depends on the current
+		// The float is written with ToString and not in hex, using the invariant
 		// culture's decimal separator.
-		sResult += fRate.ToString()+",";
+		sResult += fRate.ToString(System.Globalization.CultureInfo.InvariantCulture)+",";
 		
         return sResult;
     }

@@ -149,19 +149,19 @@ namespace TELRELIN.Network
 			return str + "]";
 		}
 		/// <summary>
-		/// Floats and doubles are written in decimal with the current culture. A culture that uses
-		/// ',' as the decimal mark would make this text fail to parse back.
+		/// Floats and doubles are written in decimal with the invariant culture, so the decimal mark
+		/// is always '.'.
 		/// </summary>
 		public static string ArrayToString(float[] values)
 		{
 			string str = "[";
-			foreach (float value in values) str += value.ToString() + ",";
+			foreach (float value in values) str += value.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",";
 			return str + "]";
 		}
         public static string ArrayToString(double[] values)
         {
             string str = "[";
-            foreach (double value in values) str += value.ToString() + ",";
+            foreach (double value in values) str += value.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",";
             return str + "]";
         }
 		public static string ArrayToString(string[] values)
@@ -218,9 +218,8 @@ namespace TELRELIN.Network
 			if ((p == string.Empty) || (p[0] == '}')) return true;
             int pos = p.IndexOf(',');
             if (pos < 1) return false;
-            // Parses with the current culture and the default number style, matching the
-            // culture-dependent output of ArrayToString.
-            if (!System.Single.TryParse(p.Substring(0, pos), out value)) return false;
+            // Parses with the invariant culture, matching the output of ArrayToString.
+            if (!System.Single.TryParse(p.Substring(0, pos), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value)) return false;
             p = p.Substring(pos + 1);
             return true;
 		}
@@ -229,7 +228,7 @@ namespace TELRELIN.Network
             if ((p == string.Empty) || (p[0] == '}')) return true;
             int pos = p.IndexOf(',');
             if (pos < 1) return false;
-            if (!System.Double.TryParse(p.Substring(0, pos), out value)) return false;
+            if (!System.Double.TryParse(p.Substring(0, pos), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value)) return false;
             p = p.Substring(pos + 1);
             return true;
         }

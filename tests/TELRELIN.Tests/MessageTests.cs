@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using TELRELIN.Network;
@@ -74,6 +75,26 @@ namespace TELRELIN.Tests
             // A number or a string with no ',' after it fails.
             Assert.False(message.Parse("2d"));
             Assert.False(message.Parse("2d,9,x"));
+        }
+
+        [Fact]
+        public void FractionalValuesReadBackUnderACultureWithADecimalComma()
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                DB_DRAWACTIVITY_DATA draw = new DB_DRAWACTIVITY_DATA { Adventurers = new uint[0], fRate = 0.5f };
+                Assert.Equal(0.5f, DB_DRAWACTIVITY_DATA.Load(draw.ToString()).fRate);
+                Assert.Equal(1.5f, M2C_Resources.Load(new M2C_Resources { energy = 1.5f }.ToString()).energy);
+                float[] rates;
+                Assert.True(ProtocolBase.ParseArray(ProtocolBase.ArrayToString(new[] { 0.25f }), out rates));
+                Assert.Equal(new[] { 0.25f }, rates);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]

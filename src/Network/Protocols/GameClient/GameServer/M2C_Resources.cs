@@ -102,7 +102,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
             ret += exp.ToString("x") + ",";
             ret += money.ToString("x") + ",";
             ret += reputation.ToString("x") + ",";
-            ret += energy.ToString() + ",";
+            ret += energy.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",";
             ret += extraenergy.ToString("x") + ",";
             ret += lGuildPoint.ToString("x") + ",";
             return ret;
