@@ -155,8 +155,8 @@ namespace TELRELIN.Debug.Loggers
             for (var i = 0; i < args.Length; ++i)
             {
                 // Plain text replacement rather than string.Format, so stray braces never throw; a
-                // null arg throws on ToString.
-                format = format.Replace("{" + i + "}", args[i].ToString());
+                // null arg becomes an empty string.
+                format = format.Replace("{" + i + "}", args[i] == null ? string.Empty : args[i].ToString());
             }
             return format;
         }
