@@ -609,7 +609,7 @@ namespace TELRELIN
 							ret += Type.ToString ("x") + ",";
 							// LoginTime is written in hex, so 255 appears as "ff".
 							ret += LoginTime.ToString ("x") + ",";
-							ret += "{"+Leader.ToString ()+"},";
+							ret += "{"+(Leader != null ? Leader.ToString () : string.Empty)+"},";
 							return ret;
 						}
 
