@@ -366,6 +366,7 @@ namespace TELRELIN.Network
 				// bool elements are read as hex numbers, matching the 0/1 form expected in the
 				// dump.
 				long value = 0;
+				if (p[0] == '}') return false;
 				if (!ParseLong(ref p, ref value)) return false;
 				list.Add(value != 0);
 			}
@@ -392,6 +393,7 @@ namespace TELRELIN.Network
 			while ((p != string.Empty) && (p[0] != ']'))
 			{
 				string value = string.Empty;
+				if (p[0] == '}') return false;
 				if (!ParseString(ref p, ref value)) return false;
 				list.Add(value);
 			}
@@ -415,6 +417,7 @@ namespace TELRELIN.Network
 			while ((p != string.Empty) && (p[0] != ']'))
 			{
 				float value = 0;
+				if (p[0] == '}') return false;
 				if (!ParseFloat(ref p, ref value)) return false;
 				list.Add(value);
 			}
@@ -438,6 +441,7 @@ namespace TELRELIN.Network
             while ((p != string.Empty) && (p[0] != ']'))
             {
                 double value = 0;
+                if (p[0] == '}') return false;
                 if (!ParseDouble(ref p, ref value)) return false;
                 list.Add(value);
             }
@@ -463,6 +467,7 @@ namespace TELRELIN.Network
 				// Elements are read as long and then narrowed unchecked, so out-of-range values
 				// wrap.
 				long value = 0;
+				if (p[0] == '}') return false;
 				if (!ParseLong(ref p, ref value)) return false;
 				list.Add((byte)value);
 			}
@@ -486,6 +491,7 @@ namespace TELRELIN.Network
 			while ((p != string.Empty) && (p[0] != ']'))
 			{
 				long value = 0;
+				if (p[0] == '}') return false;
 				if (!ParseLong(ref p, ref value)) return false;
 				list.Add((sbyte)value);
 			}
@@ -509,6 +515,7 @@ namespace TELRELIN.Network
 			while ((p != string.Empty) && (p[0] != ']'))
 			{
 				long value = 0;
+				if (p[0] == '}') return false;
 				if (!ParseLong(ref p, ref value)) return false;
 				list.Add((ushort)value);
 			}
@@ -532,6 +539,7 @@ namespace TELRELIN.Network
 			while ((p != string.Empty) && (p[0] != ']'))
 			{
 				long value = 0;
+				if (p[0] == '}') return false;
 				if (!ParseLong(ref p, ref value)) return false;
 				list.Add((short)value);
 			}
@@ -555,6 +563,7 @@ namespace TELRELIN.Network
 			while ((p != string.Empty) && (p[0] != ']'))
 			{
 				long value = 0;
+				if (p[0] == '}') return false;
 				if (!ParseLong(ref p, ref value)) return false;
 				list.Add((uint)value);
 			}
@@ -578,6 +587,7 @@ namespace TELRELIN.Network
 			while ((p != string.Empty) && (p[0] != ']'))
 			{
 				long value = 0;
+				if (p[0] == '}') return false;
 				if (!ParseLong(ref p, ref value)) return false;
 				list.Add((int)value);
 			}
@@ -601,6 +611,7 @@ namespace TELRELIN.Network
 			while ((p != string.Empty) && (p[0] != ']'))
 			{
 				ulong value = 0;
+				if (p[0] == '}') return false;
 				if (!ParseULong(ref p, ref value)) return false;
 				list.Add(value);
 			}
@@ -624,6 +635,7 @@ namespace TELRELIN.Network
 			while ((p != string.Empty) && (p[0] != ']'))
 			{
 				long value = 0;
+				if (p[0] == '}') return false;
 				if (!ParseLong(ref p, ref value)) return false;
 				list.Add(value);
 			}
@@ -651,6 +663,7 @@ namespace TELRELIN.Network
             while ((p != string.Empty) && (p[0] != ']'))
             {
                 T value;
+                if (p[0] == '}') return false;
                 if (!ParseProtocol(ref p, out value)) return false;
                 list.Add(value);
             }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using TELRELIN.Network;
 using TELRELIN.Network.Protocols.GameClient.GameServer;
 using Xunit;
@@ -75,6 +76,21 @@ namespace TELRELIN.Tests
             // A number or a string with no ',' after it fails.
             Assert.False(message.Parse("2d"));
             Assert.False(message.Parse("2d,9,x"));
+        }
+
+        [Fact]
+        public void ArrayTextCutShortByAClosingBraceFails()
+        {
+            // A '}' where an element or the ']' belongs fails rather than adding elements forever.
+            Task<bool> parse = Task.Run(() =>
+            {
+                string numbers = "[1,}", messages = "[{},}";
+                int[] ints;
+                A2M_ReciveEnergy[] energies;
+                return ProtocolBase.ParseArray(ref numbers, out ints) || ProtocolBase.ParseArray(ref messages, out energies);
+            });
+            Assert.True(parse.Wait(5000));
+            Assert.False(parse.Result);
         }
 
         [Fact]
