@@ -289,14 +289,15 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
         }
 
         /// <summary>
-        /// True when the last donation time is before today's 18:00 and the clock is past 18:00 on
-        /// the day of that donation. Example: last donation yesterday at 17:00, now today at 10:00,
+        /// True when the last donation time is before today's 18:00 and the clock is past the first
+        /// 18:00 after that donation. Example: last donation yesterday at 17:00, now today at 10:00,
         /// returns true.
         /// </summary>
         public static bool GetIsReset(long lContributionDataTime)
         {
             DateTime lastdt = new DateTime(lContributionDataTime);
             DateTime lastTimeReset = new DateTime(lastdt.Year, lastdt.Month, lastdt.Day, 18, 0, 0);
+            if (lastdt >= lastTimeReset) { lastTimeReset = lastTimeReset.AddDays(1); }
             // Uses local time (DateTime.Now), so the 18:00 boundary follows the device clock and
             // time zone.
             DateTime NowTimeReset = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 18, 0, 0);
