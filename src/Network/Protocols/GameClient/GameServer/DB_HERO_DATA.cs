@@ -200,7 +200,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
 		{
 			get
 			{
-				if( attr == null || !herodata.Valid ) attr = GetAttr( HeroData, level, rank, element );
+				if( attr == null || ( herodata != null && !herodata.Valid ) ) attr = GetAttr( HeroData, level, rank, element );
 				return attr;
 			}
 			set { attr = value; }
