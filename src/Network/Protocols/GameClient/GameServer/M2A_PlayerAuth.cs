@@ -16,7 +16,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
 		public System.Int64 login_id;
 		public System.UInt64 EndPointID;
 		public System.String account = string.Empty;
-		public C2A_NotifyToken notify_token;
+		public C2A_NotifyToken notify_token = new C2A_NotifyToken();
 		
 		public M2A_PlayerAuth()
 		{

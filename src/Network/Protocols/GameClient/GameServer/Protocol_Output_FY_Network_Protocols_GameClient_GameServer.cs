@@ -129,7 +129,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
         public long login_id=long.Parse("0",System.Globalization.NumberStyles.HexNumber);
         public string invite_id=string.Empty;
         public string verify=string.Empty;
-        public TELRELIN.Network.Protocols.GameClient.GameServer.C2A_NotifyToken notify_token=null;
+        public TELRELIN.Network.Protocols.GameClient.GameServer.C2A_NotifyToken notify_token=new TELRELIN.Network.Protocols.GameClient.GameServer.C2A_NotifyToken();
         public C2M_MapLogin()
         {
             this.ID = ProtocolID.C2M_MapLogin; 
@@ -215,8 +215,8 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
                 p += this.account + ",";
                 p += this.invite_id + ",";
                 p += this.verify + ",";
-                // notify_token starts as null, so this line calls ToString on null and throws
-                // unless the token was set or filled by unpacking or parsing first.
+                // notify_token starts as a fresh token, so this line can call ToString on it
+                // even before the token is set or filled by unpacking or parsing.
                 p += "{" + this.notify_token.ToString() + "}" + ",";
         
             return p;
@@ -423,7 +423,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
         public TELRELIN.Network.Protocols.GameClient.GameServer.DB_EXPLOREMAP_DATA[] ExploreMaps=new TELRELIN.Network.Protocols.GameClient.GameServer.DB_EXPLOREMAP_DATA[0];
         public TELRELIN.Network.Protocols.GameClient.GameServer.DB_GUILDBOSS_RECORD_DATA[] GuildBossRecordList=new TELRELIN.Network.Protocols.GameClient.GameServer.DB_GUILDBOSS_RECORD_DATA[0];
         /// <summary>
-        /// WorldBoss and NotifyToken start as fresh objects, unlike notify_token in C2M_MapLogin,
+        /// WorldBoss and NotifyToken start as fresh objects, like notify_token in C2M_MapLogin,
         /// so DefaultToString can call ToString on them without setting them first.
         /// </summary>
         public TELRELIN.Network.Protocols.GameClient.GameServer.C2A_NotifyToken NotifyToken=new TELRELIN.Network.Protocols.GameClient.GameServer.C2A_NotifyToken();
