@@ -125,6 +125,11 @@ namespace TELRELIN.Network
                 case SOCKSETSTATE.SOCKET_PRECONNECTING: //< 소켓접속 시작전
                     {
                         SetSocketStatus(SOCKSETSTATE.SOCKET_CONNECTING);
+                        if (m_socket == null)
+                        {
+                            m_socket = new TcpClient();
+                            m_socket.NoDelay = true;
+                        }
                         // The async result is kept so the CONNECTING state can poll IsCompleted on
                         // later frames instead of blocking the caller.
                         m_Aysncs = m_socket.BeginConnect(m_RemoteConnectingIP, m_RemoteConnectingPort, null, this);

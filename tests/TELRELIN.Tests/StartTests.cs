@@ -93,6 +93,28 @@ namespace TELRELIN.Tests
         }
 
         [Fact]
+        public void EndPointConnectsAgainAfterItWasClosed()
+        {
+            using (Session session = new Session())
+            {
+                List<ProtocolBase> received = new List<ProtocolBase>();
+                GameServerEndPoint endPoint = new GameServerEndPoint(received.Add);
+                _CONNECTION_ row = _GAMEDATA_<uint, _CONNECTION_>.GetByIndex(0);
+                foreach (int round in new[] { 1, 2 })
+                {
+                    Assert.Equal(NetworkError.Success, endPoint.StartConnect(row.pIP, row.wPort, 5000));
+                    Stopwatch clock = Stopwatch.StartNew();
+                    while (!endPoint.IsConnected && clock.ElapsedMilliseconds < 5000) endPoint.Think();
+                    Assert.Equal(NetworkError.Success, endPoint.Send(new C2M_EnergyResume()));
+                    while (received.Count < round && clock.ElapsedMilliseconds < 5000) endPoint.Think();
+                    Assert.Equal(round, received.Count);
+                    endPoint.CloseConnect();
+                    endPoint.Think();
+                }
+            }
+        }
+
+        [Fact]
         public void LineWithUnknownClassOrUnreadableTextIsNotSent()
         {
             using (Session session = new Session())
