@@ -3704,7 +3704,7 @@ public class BattleAI : CoroutineManager
 			}
 			if (itemdata != null)
 			{
-				ret += itemdata.pName + "(" + itemdata.pName + ")";
+				ret += itemdata.pName + "(" + itemdata.id + ")";
 			}
 			return ret;
 		}

@@ -79,7 +79,7 @@ namespace TELRELIN
             UnityEngine.Debug.Log("token = " + token );
             
             // A cached token is sent at once, skipping registration.
-            if (token != String.Empty)
+            if (!String.IsNullOrEmpty(token))
             {
                 UnityEngine.Debug.Log("token != null");
                 component.SendMessage(method, "1, " + token + ",");
@@ -104,7 +104,7 @@ namespace TELRELIN
 
             // Polls once per frame and never times out, so it keeps waiting as long as the token
             // stays empty.
-            while ((token = GetNotifyToken()) == String.Empty)
+            while (String.IsNullOrEmpty(token = GetNotifyToken()))
             { 
                 UnityEngine.Debug.Log("Wait Get Token");
                 yield return null;
@@ -119,8 +119,6 @@ namespace TELRELIN
             {
                 using (AndroidJavaObject activity = GetCurrentActivity(UnityPlayerActivity))
                 {
-                    // A null return from Java is not String.Empty, so the loops above treat null
-                    // as a token.
                     return activity.Call<String>("GetNotifyToken");
                 }
             }

@@ -327,14 +327,13 @@ namespace TELRELIN
 		}
 
 		/// <summary>
-		/// h is in degrees in [0, 360); the grey branch with s at zero always uses alpha 1 and
-		/// ignores a.
+		/// h is in degrees in [0, 360).
 		/// </summary>
 		public static Color NewColor(float h, float s, float v, float a)
 		{
 			if( s == 0f)
 			{
-				return new Color(v, v, v, 1f);
+				return new Color(v, v, v, a);
 			}
 			else
 			{

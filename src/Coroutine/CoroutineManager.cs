@@ -115,11 +115,11 @@ namespace TELRELIN.Coroutine
         public void Execute()
         {
             // Iterates a snapshot so routines can start or stop others during the pass; routines
-            // started now first run next pass, and one stopped earlier in this pass still gets its
-            // step.
+            // started now first run next pass, and one stopped earlier in this pass is skipped.
             var copyDict = new SortedDictionary<uint, Coroutine>(m_Dict);
             foreach (KeyValuePair<UInt32, Coroutine> iter in copyDict)
             {
+                if (!m_Dict.ContainsKey(iter.Key)) continue;
                 m_uCurrentCoroutine = iter.Key;
                 if (!iter.Value.Execute())
                 {

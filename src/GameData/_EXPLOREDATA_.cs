@@ -66,8 +66,8 @@ namespace TELRELIN.GameData
             int nMaxProb = 0;
             foreach (Dictionary<string, string> Item in Data_list)
             {
-                // The count covers rows that have a prob0 column. The fill loop below skips rows
-                // where prob0 parses as 0, so those must agree.
+                // The count covers rows that have a prob0 column, the rows the fill loop below
+                // reads.
                 if (Item.ContainsKey("prob0"))
                     nMaxProb++;
             }
@@ -85,7 +85,7 @@ namespace TELRELIN.GameData
             {
                 // Setting m_Table lets the Get helpers read this row.
                 m_Table = Item;
-                if (GetUInt("prob0") == 0) continue;
+                if (!Item.ContainsKey("prob0")) continue;
 
                 for (int i = 0; i < (int)Type.COUNT; i++)
                 {

@@ -191,7 +191,7 @@ namespace TELRELIN.Network
                     {
                         // When the socket is already disconnected it is left in place, so m_socket
                         // can stay non-null after closing.
-                        if (m_socket.Connected)
+                        if (m_socket != null && m_socket.Connected)
                         {
                             m_socket.GetStream().Close();
                             m_socket.Close();
@@ -204,8 +204,7 @@ namespace TELRELIN.Network
                     return false;
                 case SOCKSETSTATE.SOCKET_ERRORCLOSING:
                     {
-                        // Unlike the normal closing path, this one checks for null because a send
-                        // or receive error can arrive after the socket was released.
+                        // A send or receive error can arrive after the socket was released.
                         if(	m_socket!= null &&
                             m_socket.Connected)
                         {

@@ -165,6 +165,7 @@ namespace TELRELIN.Tests
             Assert.NotEqual(main.Battles[2].m_HerosMaxHP, main.Battles[2].m_HerosHP);
             Assert.Equal(SentOrders(sent[2]), SentOrders(sent[3]));
             Assert.Equal(13, SentOrders(sent[2]).Length);
+            Assert.Equal("Goblindrop Gold pouch(3003)", Assert.Single(main.Battles[2].m_Drops).ToString());
             Assert.Equal(new short[] { 1, -32768, 2 }, SentOrders(sent[4]));
         }
     }

@@ -40,6 +40,13 @@ namespace TELRELIN.Tests
             Assert.Equal(10, _EXPDATA_.g_GuildMemberLimit.GetMaxLevel());
             Assert.Equal(20u, _MAGICDATA_.GetMagicGroupLevel(2, 10).id);
             Assert.Null(_MAGICDATA_.GetMagicGroupLevel(2, 19));
+
+            // One column per category; a row without prob0 is left out.
+            _EXPLOREDATA_.Load(new List<Dictionary<string, string>> {
+                Row("prob0", "5", "prob1", "1"), Row("prob0", "0", "prob1", "7"), Row("prob1", "9"), Row("prob0", "3", "prob1", "2"),
+            });
+            Assert.Equal(new[] { 5, 0, 3 }, _EXPLOREDATA_.g_Award.nProbs);
+            Assert.Equal(new[] { 1, 7, 2 }, _EXPLOREDATA_.g_Group.nProbs);
         }
 
         [Fact]

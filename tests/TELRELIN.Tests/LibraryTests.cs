@@ -67,8 +67,9 @@ namespace TELRELIN.Tests
 		[Fact]
 		public void NotifyTokenCoroutineWaitsForATokenThenSendsIt()
 		{
-			// No token registered yet on the device, and no string row 256 to register with.
-			typeof(AndroidJavaObject).GetField("s_NotifyToken", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, "");
+			// No token registered yet on the device (the activity answers null), and no string row
+			// 256 to register with.
+			typeof(AndroidJavaObject).GetField("s_NotifyToken", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 			_STRINGDATA_.Load(new List<Dictionary<string, string>>());
 			AndroidJavaObject.Calls.Clear();
 			CoroutineManager manager = new CoroutineManager();
@@ -181,6 +182,15 @@ namespace TELRELIN.Tests
 			manager.Execute();
 			Assert.Single(log);
 			Assert.False(manager.HaveCoroutine(handle));
+
+			// A routine stopped by one that ran before it in the same pass does not get its step.
+			log.Clear();
+			uint later = 0;
+			IEnumerator Stopper() { manager.StopCoroutine(later); yield break; }
+			manager.StartCoroutine(Stopper());
+			later = manager.StartCoroutine(Forever(log));
+			manager.Execute();
+			Assert.Empty(log);
 		}
 
 		[Fact]
@@ -221,6 +231,7 @@ namespace TELRELIN.Tests
 			Color green = Utility.NewColor(0xFF00FF00);
 			Assert.Equal(new Color(0, 1, 0, 1), green);
 			Assert.Equal(new Color(0, 1, 0, 0.5f), Utility.NewColor(120f, 1f, 1f, 0.5f));
+			Assert.Equal(new Color(0.5f, 0.5f, 0.5f, 0.25f), Utility.NewColor(0f, 0f, 0.5f, 0.25f));
 
 			Hashtable query = Utility.ParseQuery("a=1&b=2&a=3&c=&d=x=y");
 			Assert.Equal(2, query.Count);

@@ -111,6 +111,11 @@ namespace TELRELIN.Tests
                     endPoint.CloseConnect();
                     endPoint.Think();
                 }
+                // Closed again before the connect began: the closing step finds no socket.
+                Assert.Equal(NetworkError.Success, endPoint.StartConnect(row.pIP, row.wPort, 5000));
+                endPoint.CloseConnect();
+                endPoint.Think();
+                Assert.Equal(NetworkError.Success, endPoint.StartConnect(row.pIP, row.wPort, 5000));
             }
         }
 

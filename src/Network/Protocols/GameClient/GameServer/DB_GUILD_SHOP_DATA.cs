@@ -230,8 +230,8 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
 
         public DB_ITEM_DATA Item
         {
-            // m_Item is never assigned here, so each read creates a new item with count 1.
-            get { return m_Item == null ? DB_ITEM_DATA.CreateItem(uItemID, 1, 0) : m_Item; }
+            // Created with count 1 on the first read and kept.
+            get { return m_Item == null ? m_Item = DB_ITEM_DATA.CreateItem(uItemID, 1, 0) : m_Item; }
         }
 
         /// <summary>
