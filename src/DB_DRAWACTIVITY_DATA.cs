@@ -29,7 +29,7 @@ public class DB_DRAWACTIVITY_DATA : ProtocolBase
 	/// <summary>
 	/// 冒险者id
 	/// </summary>
-	public UInt32[] Adventurers;
+	public UInt32[] Adventurers = new UInt32[0];
 	public Int64 lStartTime;
 	public Int64 lEndTime;
 	/// <summary>

@@ -21,11 +21,7 @@ namespace GameServer
 public class M2A_SaveAdventurer : ProtocolBase
 {
     public M2A_SaveAdventurer() { ID = ProtocolID.M2A_SaveAdventurer; }
-	/// <summary>
-	/// This has no default value. It must be set before packing or DefaultToString, because both
-	/// read it.
-	/// </summary>
-	public M2C_DB_ADVENTURER_DATA adventurerData;
+	public M2C_DB_ADVENTURER_DATA adventurerData = new M2C_DB_ADVENTURER_DATA();
 	
 	
     public static M2A_SaveAdventurer Load(byte[] UnpackData)

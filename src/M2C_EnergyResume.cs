@@ -21,11 +21,8 @@ namespace GameServer
 public class M2C_EnergyResume : ProtocolBase
 {
     public M2C_EnergyResume() { ID = ProtocolID.M2C_EnergyResume; }
-	/// <summary>
-	/// These are null until unpacked or parsed. Packing or DefaultToString needs both to be set.
-	/// </summary>
-	public M2C_Resources resources;
-	public M2C_UpdatePoint points;
+	public M2C_Resources resources = new M2C_Resources();
+	public M2C_UpdatePoint points = new M2C_UpdatePoint();
 	
 	
     public static M2C_EnergyResume Load(byte[] UnpackData)

@@ -572,8 +572,9 @@ namespace TELRELIN
 							packer.Pack_byte (Type);
 							packer.Pack_int64(LoginTime);
 							// Leader is nested without its own ID and must be the last field,
-							// matching UnpackMembers.
-							packer.PackProtocolBase (Leader, false);
+							// matching UnpackMembers; a null Leader packs as an empty one, as
+							// ToString writes "{}".
+							packer.PackProtocolBase (Leader ?? new DB_HERO_DATA (), false);
 						}
 
 						public override void DefaultUnpack(byte[] UnpackData, bool unpackID)
@@ -839,12 +840,8 @@ namespace TELRELIN
 					// DO NOT MODIFY, AUTO EXPORTED BY 'DB/common/protocols/GameServer.xls' - 'M2A_RequestMember'
 					public class M2A_RequestMember: ProtocolBase
 					{
-						/// <summary>
-						/// Both fields have no initial value, so pInvite stays null until it is
-						/// set, unpacked or parsed.
-						/// </summary>
 						public long login_id;
-						public string pInvite;
+						public string pInvite = string.Empty;
 
 						public M2A_RequestMember ()
 						{

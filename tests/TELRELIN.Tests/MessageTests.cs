@@ -34,7 +34,9 @@ namespace TELRELIN.Tests
             {
                 if (!type.IsSubclassOf(typeof(ProtocolBase)) || type.IsAbstract || type.GetConstructor(Type.EmptyTypes) == null) continue;
                 int seed = 0;
-                ProtocolBase sent = (ProtocolBase)Make(type, ref seed);
+                ProtocolBase filled = (ProtocolBase)Make(type, ref seed);
+                // Each message goes with every field filled, and as its constructor leaves it.
+                foreach (ProtocolBase sent in new[] { filled, (ProtocolBase)Activator.CreateInstance(type) })
                 foreach (bool binary in new[] { true, false })
                 {
                     List<string> diffs = new List<string>();
@@ -56,7 +58,7 @@ namespace TELRELIN.Tests
                     {
                         diffs.Add((e.InnerException ?? e).GetType().Name);
                     }
-                    if (diffs.Count > 0) failures.Add(type.Name + (binary ? " binary:" : " text:") + string.Join(";", diffs));
+                    if (diffs.Count > 0) failures.Add(type.Name + (sent == filled ? "" : " new") + (binary ? " binary:" : " text:") + string.Join(";", diffs));
                 }
             }
             Assert.True(failures.Count == 0, string.Join("\n", failures));
@@ -156,6 +158,8 @@ namespace TELRELIN.Tests
 
         static void Compare(object sent, object got, string path, bool binary, List<string> diffs)
         {
+            // A nested message left null (DB_MATE_DATA.Leader) goes out as an empty one.
+            if (sent == null && got is ProtocolBase) sent = Activator.CreateInstance(got.GetType());
             if (sent is ProtocolBase)
             {
                 if (got == null) diffs.Add(path + " null");

@@ -370,12 +370,9 @@ namespace TELRELIN.Network.Protocols
 			public long[] drop_heros = new long[0];
 			public long[] drop_items = new long[0];
 			public UInt32[] uPec = new UInt32[0];
-			/// <summary>
-			/// Null until unpacked or parsed; set it before packing or calling ToString.
-			/// </summary>
-			public M2C_Resources resources;
+			public M2C_Resources resources = new M2C_Resources();
 			public UInt32[] map = new UInt32[0];
-			public DB_POINT_RECORD point_record;
+			public DB_POINT_RECORD point_record = new DB_POINT_RECORD();
 			public String SerialNumber = String.Empty;
 			public Int32 PVPAddScore;
 			public M2C_BattleResult()
@@ -471,9 +468,6 @@ namespace TELRELIN.Network.Protocols
 				p += ArrayToString(drop_heros) + ",";
 				p += ArrayToString(drop_items) + ",";
 				p += ArrayToString(uPec) + ",";
-				// resources and point_record are not created by the constructor. They stay null
-				// until UnpackMembers or DefaultParse fills them. Calling ToString on them before
-				// that throws NullReferenceException.
 				p += "{" + resources.ToString() + "},";
 				p += ArrayToString(map) + ",";
 				p += "{" + point_record.ToString() + "},";

@@ -14,12 +14,8 @@ namespace TELRELIN.Network.Protocols
 			/// </summary>
 			public class M2C_SellHeros : ProtocolBase
 			{
-				/// <summary>
-				/// heros has no default value, unlike the item arrays in the other replies, so
-				/// packing before it is set passes null to PackArray.
-				/// </summary>
 				public
-				long[] heros;
+				long[] heros = new long[0];
 				public
 				long Money;
 
@@ -735,11 +731,8 @@ namespace TELRELIN.Network.Protocols
 			{
 				public
 				long Eater;
-				/// <summary>
-				/// Foods has no default, so it must be assigned before packing.
-				/// </summary>
 				public
-				long[] Foods;
+				long[] Foods = new long[0];
 
 				public C2M_CombineHero()
 				{
@@ -833,9 +826,9 @@ namespace TELRELIN.Network.Protocols
 			public class M2C_CombineHero : ProtocolBase
 			{
 				public
-				DB_HERO_DATA Eater;
+				DB_HERO_DATA Eater = new DB_HERO_DATA();
 				public
-				long[] Foods;
+				long[] Foods = new long[0];
 				public
 				long Money;
 
@@ -900,8 +893,6 @@ namespace TELRELIN.Network.Protocols
 					string p = base.DefaultToString();
 					if( p != string.Empty )
 						p = "{" + p + "},";
-					// Eater is written with no null check; ToString on a null reference throws, so
-					// the reply needs a hero record before it can be turned into text.
 					p = p + "{" + Eater.ToString() + "},";
 					p = p + ProtocolBase.ArrayToString( Foods ) + ",";
 					p = p + Money.ToString( "x" ) + ",";
@@ -1033,7 +1024,7 @@ namespace TELRELIN.Network.Protocols
 			/// </summary>
 			public class M2C_PeculiarityChange : ProtocolBase
 			{
-				public M2C_DB_ADVENTURER_DATA lEaterData;
+				public M2C_DB_ADVENTURER_DATA lEaterData = new M2C_DB_ADVENTURER_DATA();
 				public long lSacrificeID;
 				public bool bSuccess;
 				public long lCrystal;
@@ -1100,9 +1091,6 @@ namespace TELRELIN.Network.Protocols
 					string p = base.DefaultToString();
 					if( p != string.Empty )
 						p = "{" + p + "},";
-					// lEaterData is written with no null check; ToString on a null reference
-					// throws here, so a reply whose eater was never set cannot be turned into
-					// text.
 					p = p + "{" + lEaterData.ToString() + "},";
 					p = p + lSacrificeID.ToString( "x" ) + ",";
 					// Booleans go out as "1" or "0" rather than in hex like the numeric fields;

@@ -10,7 +10,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
     public class A2C_Note : ProtocolBase
     {
         public uint uNoteID;
-        public string[] Params;
+        public string[] Params = new string[0];
 
         public A2C_Note()
         {

@@ -989,11 +989,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
 
 		public long lGuildID;
 
-		/// <summary>
-		/// Unlike the invite fields in the other messages, this one has no initializer and starts
-		/// as null.
-		/// </summary>
-		public string pInviteCode;
+		public string pInviteCode = string.Empty;
 
 		public M2A_GuildDelete()
 		{

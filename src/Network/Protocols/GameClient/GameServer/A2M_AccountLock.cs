@@ -10,7 +10,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
     {
         public long lLoginID;				// 登录序号
         public byte cLockType;				// 锁类型 (参照UACCLOCKTYPE定义)
-        public string pResult;				// 操作结果
+        public string pResult = string.Empty;				// 操作结果
 
         public A2M_AccountLock()
         {

@@ -10,7 +10,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
     public class A2M_CheckIfPurchaseFinishedForCN : ProtocolBase
     {
         public long                                                 lLoginID                            = 0;
-        public string                                               jsonData;
+        public string                                               jsonData                            = string.Empty;
         public long                                                 VipTime                             = 0;
         public A2M_CheckIfPurchaseFinishedForCN() 
         {

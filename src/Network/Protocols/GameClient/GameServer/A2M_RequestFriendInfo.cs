@@ -12,9 +12,9 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
         /// 是否找到者
         public bool IsFind;
         /// 目标的角色数据
-        public PlayerDBData foundData;
+        public PlayerDBData foundData = new PlayerDBData();
         /// 冒险队伍数据
-        public M2C_DB_ADVENTURER_DATA adventurerData;
+        public M2C_DB_ADVENTURER_DATA adventurerData = new M2C_DB_ADVENTURER_DATA();
         /// <summary>
         /// Sets the protocol ID for the lookup result sent on to the master.
         /// </summary>

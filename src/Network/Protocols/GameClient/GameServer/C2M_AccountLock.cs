@@ -9,7 +9,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
     public class C2M_AccountLock : ProtocolBase
     {
         public byte cLockType;				// 锁类型 (参照UACCLOCKTYPE定义)
-        public string pLockID;				// 锁编号
+        public string pLockID = string.Empty;				// 锁编号
 
         public C2M_AccountLock()
         {

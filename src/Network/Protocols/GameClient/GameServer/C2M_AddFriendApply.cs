@@ -5,12 +5,9 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
     /// </summary>
     public class C2M_AddFriendApply : ProtocolBase
     {
-        /// <summary>
-        /// Fields start out null. How a null string packs is up to Pack_string.
-        /// </summary>
-        public string invite_id;
-        public string invitee_id;
-        public string invite_name;
+        public string invite_id = string.Empty;
+        public string invitee_id = string.Empty;
+        public string invite_name = string.Empty;
         public byte invite_level;
         public long invite_leader;
 
@@ -83,7 +80,6 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
             {
                 res = "{" + res + "},";
             }
-            // A null string adds nothing, so the text shows an empty field between commas.
             res = res + invite_id + ",";
             res = res + invitee_id + ",";
             res = res + invite_name + ",";

@@ -9,11 +9,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
     public class C2M_CheckIfPurchaseFinishedForCN : ProtocolBase
     {
         public long                                                 lLoginID                            = 0;
-        /// <summary>
-        /// Stays null until it is set or unpacked, and the text form then writes nothing before its
-        /// comma.
-        /// </summary>
-        public string                                               tradeNo;
+        public string                                               tradeNo                             = string.Empty;
         public C2M_CheckIfPurchaseFinishedForCN() 
         {
             ID = ProtocolID.C2M_CheckIfPurchaseFinishedForCN;

@@ -9,11 +9,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
 	public class C2M_CreateBattle : ProtocolBase
 	{
 		public int nTeam;
-		/// <summary>
-		/// This field has no default. Pack_string and ToString both receive null here if nothing
-		/// sets it.
-		/// </summary>
-		public string pInvite;
+		public string pInvite = string.Empty;
 		public DB_HERO_DATA[] PVPAtkTeam = new DB_HERO_DATA[0];
 		public DB_PVP_DATA Rival = new DB_PVP_DATA();
 		public UInt32 uPoint;

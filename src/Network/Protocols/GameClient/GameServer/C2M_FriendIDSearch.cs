@@ -5,7 +5,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
     /// </summary>
     public class C2M_FriendIDSearch : ProtocolBase
     {
-        public string pInviteId;
+        public string pInviteId = string.Empty;
         public C2M_FriendIDSearch()
         {
             

@@ -10,7 +10,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
         /// <summary>
         /// 卡号
         /// </summary>
-        public string pCardno;		
+        public string pCardno = string.Empty;		
 
        
         /// <summary>
@@ -50,7 +50,6 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
         public override void PackMembers(ref BinaryPacker packer)
         {
             base.PackMembers(ref packer);
-            // pCardno has no default, so it is null until set or read in.
             packer.Pack_string(pCardno);
         }
         public override void DefaultUnpack(byte[] UnpackData, bool unpackID)
@@ -76,8 +75,6 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
             {
                 result = "{" + result + "},";
             }
-            // A null card number adds nothing before the comma, so the text reads back as an empty
-            // string, not null.
             result = result + pCardno + ",";
             return result;
         }

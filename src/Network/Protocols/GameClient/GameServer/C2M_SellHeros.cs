@@ -9,7 +9,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
     /// </summary>
     public class C2M_SellHeros : ProtocolBase
     {
-        public long[] heros;
+        public long[] heros = new long[0];
 
         public C2M_SellHeros()
         {

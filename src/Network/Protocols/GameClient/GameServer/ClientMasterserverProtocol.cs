@@ -8,7 +8,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
 	public class C2M_MasterChange : ProtocolBase {
 
 	    public long lGuildID;
-	    public string pNewMaster;
+	    public string pNewMaster = string.Empty;
 	
 		public C2M_MasterChange()
 		{
@@ -140,8 +140,8 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
 
 	    public long login_id;
 	    public long lGuildID;
-	    public string pOldMaster;
-	    public string pNewMaster;
+	    public string pOldMaster = string.Empty;
+	    public string pNewMaster = string.Empty;
 	
 		public M2A_MasterChange()
 		{

@@ -305,14 +305,14 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
     /// </summary>
     public class A2M_AllActivity : ProtocolBase
     {
-        public DB_ACTIVITYAWARD_DATA[] activityAwardData;
+        public DB_ACTIVITYAWARD_DATA[] activityAwardData = new DB_ACTIVITYAWARD_DATA[0];
 
         public A2M_AllActivity() { ID = ProtocolID.A2M_AllActivity; }
 
         /// <summary>
         /// Declared after the constructor, but packed second, after activityAwardData.
         /// </summary>
-        public DB_DRAWACTIVITY_DATA[] DrawActivityData;
+        public DB_DRAWACTIVITY_DATA[] DrawActivityData = new DB_DRAWACTIVITY_DATA[0];
 
         public static A2M_AllActivity Load(byte[] UnpackData)
         {

@@ -21,7 +21,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
 		public UInt32 uItem;
 		public UInt32 uCard;
 		public byte cRank;
-		public string pDescription;
+		public string pDescription = string.Empty;
         public string pActivityAwardName = string.Empty;
 
         public DB_VItem_DATA()

@@ -685,11 +685,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
     public class M2C_ExploreAcce : ProtocolBase
     {
         public M2C_DB_ADVENTURER_DATA adventurerData = new M2C_DB_ADVENTURER_DATA();
-        /// <summary>
-        /// Unlike adventurerData, this starts as null, so packing or ToString on a new message
-        /// needs it set first.
-        /// </summary>
-        public M2C_SelfData PlayerData;
+        public M2C_SelfData PlayerData = new M2C_SelfData();
 
         public M2C_ExploreAcce()
         { ID = ProtocolID.M2C_ExploreAcce; }
@@ -746,7 +742,6 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
             if (ret != string.Empty)
                 ret = "{" + ret + "}" + ",";
             ret += "{" + adventurerData.ToString() + "}" + ",";
-            // Calls ToString on PlayerData, so this needs the field to be non-null.
             ret += "{" + PlayerData.ToString() + "}" + ",";
             return ret;
         }

@@ -857,12 +857,8 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
 	/// </summary>
 	public class M2C_GetAward : ProtocolBase
 	{
-				/// <summary>
-				/// Award and ActivityAward have no initializer and stay null until assigned or
-				/// unpacked. DecPointLog starts as an empty array instead.
-				/// </summary>
-				public M2C_DB_AWARD_DATA[] Award;
-		public DB_ACTIVITYAWARD_DATA[] ActivityAward;
+				public M2C_DB_AWARD_DATA[] Award = new M2C_DB_AWARD_DATA[0];
+		public DB_ACTIVITYAWARD_DATA[] ActivityAward = new DB_ACTIVITYAWARD_DATA[0];
 		public uint uInviteNumber;
 		public DEPOSIT_COMSUME_DATA[] DecPointLog = new DEPOSIT_COMSUME_DATA[0];
 

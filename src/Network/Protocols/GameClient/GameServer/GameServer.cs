@@ -7,7 +7,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
 /// </summary>
 public class M2C_ExploreResume : ProtocolBase
 {
-	public M2C_SelfData SelfData;
+	public M2C_SelfData SelfData = new M2C_SelfData();
 	public    M2C_ExploreResume ()
 	{
 		ID = ProtocolID.M2C_ExploreResume;
@@ -75,7 +75,7 @@ public class M2C_ExploreResume : ProtocolBase
 			sBase = "{" + sBase + "},";
 		}
 		// The nested data is wrapped in braces so its own comma separated fields stay apart from
-		// the fields of this message. SelfData must be set before this call.
+		// the fields of this message.
 		sBase += "{" + SelfData.ToString() + "},";
 		return sBase;
 	}
@@ -605,10 +605,10 @@ public class C2A_CreateCharacter : ProtocolBase
 {
 	public const uint SERVANT_HERO1 = 1018;
 	public const uint SERVANT_HERO2 = 1019;
-    public string pName;
+    public string pName = string.Empty;
 	public byte cType;
 	public byte cServant;
-	public string pAccount;
+	public string pAccount = string.Empty;
 	public uint uVersion;
 	public    C2A_CreateCharacter ()
 	{
@@ -714,7 +714,7 @@ public class C2A_CreateCharacter : ProtocolBase
 /// </summary>
 public class A2C_CreateCharacter : ProtocolBase
 {
-	public string pAccount;
+	public string pAccount = string.Empty;
 	public    A2C_CreateCharacter ()
 	{
 		ID = ProtocolID.A2C_CreateCharacter;
@@ -797,7 +797,7 @@ public class A2C_CreateCharacter : ProtocolBase
 /// </summary>
 public class C2A_NameRepeat : ProtocolBase
 {
-	public string pName;
+	public string pName = string.Empty;
 	public    C2A_NameRepeat ()
 	{
 		ID = ProtocolID.C2A_NameRepeat;
@@ -1063,9 +1063,9 @@ public class C2M_Team : ProtocolBase
 /// </summary>
 public class C2M_Teams : ProtocolBase
 {
-	public long[] heros;
+	public long[] heros = new long[0];
 	public byte team;
-	public byte[] poses;
+	public byte[] poses = new byte[0];
 	public bool IsCancel;
 	public    C2M_Teams ()
 	{
@@ -1095,8 +1095,8 @@ public class C2M_Teams : ProtocolBase
 	public    override void PackMembers (ref BinaryPacker packer)
 	{
 		base.PackMembers(ref packer);
-		// Each array is packed with its own length, so a null or empty array changes the byte
-		// count but not the field order.
+		// Each array is packed with its own length, so an empty array changes the byte count but
+		// not the field order.
 		packer.PackArray(heros);
 		packer.Pack_byte(team);
 		packer.PackArray(poses);

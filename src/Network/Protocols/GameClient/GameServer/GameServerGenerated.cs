@@ -303,7 +303,7 @@ public class M2C_AwardReocrd : ProtocolBase {
 /// Client request sent when the tutorial ends, carrying the invite text.
 /// </summary>
 public class C2M_FinishTutorial : ProtocolBase {
-	public string pInvite;
+	public string pInvite = string.Empty;
 	public C2M_FinishTutorial() {
 		ID = ProtocolID.C2M_FinishTutorial;
 	}
@@ -327,7 +327,6 @@ public class C2M_FinishTutorial : ProtocolBase {
 	}
 	public override void PackMembers(ref BinaryPacker packer) {
 		base.PackMembers(ref packer);
-		// pInvite is sent as is; how a null value is packed depends on Pack_string.
 		packer.Pack_string(pInvite);
 	}
 	public override void DefaultUnpack(byte[] UnpackData, bool unpackID) {
@@ -377,7 +376,7 @@ public class C2M_FinishTutorial : ProtocolBase {
 /// records.
 /// </summary>
 public class M2C_FinishTutorial : ProtocolBase {
-	public M2C_Resources resources;
+	public M2C_Resources resources = new M2C_Resources();
 	public DB_HERO_DATA[] heros = new DB_HERO_DATA[0];
 	public uint[] map = new uint[0];
 	public DB_HEROBOOK_DATA[] herobooks = new DB_HEROBOOK_DATA[0];
@@ -434,8 +433,7 @@ public class M2C_FinishTutorial : ProtocolBase {
 		if(p != string.Empty) {
 			p = "{" + p + "},";
 		}
-		// resources is dereferenced here, so ToString throws if it was never set; the braces let
-		// ParseProtocol find where the nested text ends.
+		// The braces let ParseProtocol find where the nested text ends.
 		p = p + "{" + resources.ToString() + "},";
 		p = p + ProtocolBase.ArrayToString(heros) + ",";
 		p = p + ProtocolBase.ArrayToString(map) + ",";
@@ -482,7 +480,7 @@ public class M2C_FinishTutorial : ProtocolBase {
 /// C2M_FinishTutorial.
 /// </summary>
 public class C2M_InputInviteCode : ProtocolBase {
-	public string pInvite;
+	public string pInvite = string.Empty;
 	public C2M_InputInviteCode() {
 		ID = ProtocolID.C2M_InputInviteCode;
 	}
@@ -906,7 +904,7 @@ public class A2M_BackendDeleteData : ProtocolBase {
 /// Carries one activity award record, embedded without its own ID.
 /// </summary>
 public class A2M_UpdataActivityAward : ProtocolBase {
-	public DB_ACTIVITYAWARD_DATA activityAwardData;
+	public DB_ACTIVITYAWARD_DATA activityAwardData = new DB_ACTIVITYAWARD_DATA();
 	public A2M_UpdataActivityAward() {
 		ID = ProtocolID.A2M_UpdataActivityAward;
 	}
@@ -949,7 +947,6 @@ public class A2M_UpdataActivityAward : ProtocolBase {
 		if(p != string.Empty) {
 			p = "{" + p + "},";
 		}
-		// activityAwardData must be non-null before ToString, or this line throws.
 		p = p + "{" + activityAwardData.ToString() + "},";
 		return p;
 	}
@@ -977,7 +974,7 @@ public class A2M_UpdataActivityAward : ProtocolBase {
 /// Carries one adventurer record, embedded without its own ID.
 /// </summary>
 public class A2M_UpdataAdventurer : ProtocolBase {
-	public M2C_DB_ADVENTURER_DATA adventurerData;
+	public M2C_DB_ADVENTURER_DATA adventurerData = new M2C_DB_ADVENTURER_DATA();
 	public A2M_UpdataAdventurer() {
 		ID = ProtocolID.A2M_UpdataAdventurer;
 	}
@@ -1020,7 +1017,6 @@ public class A2M_UpdataAdventurer : ProtocolBase {
 		if(p != string.Empty) {
 			p = "{" + p + "},";
 		}
-		// adventurerData must be non-null before ToString, or this line throws.
 		p = p + "{" + adventurerData.ToString() + "},";
 		return p;
 	}

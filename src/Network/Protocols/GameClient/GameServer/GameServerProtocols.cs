@@ -895,11 +895,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
 	// C2M_RequestFriendInfo
 	public class C2M_RequestFriendInfo:ProtocolBase
 	{
-		/// <summary>
-		/// Unlike the string fields in the other classes, this one has no initializer and stays
-		/// null until it is set, unpacked or parsed.
-		/// </summary>
-		public string pInviteId;
+		public string pInviteId = string.Empty;
  		public C2M_RequestFriendInfo() 
 		{
 			ID = ProtocolID.C2M_RequestFriendInfo;
@@ -950,7 +946,6 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
 			if ( ret != string.Empty ){
 				ret = "{" + ret + "},";
 			}
-			// A null pInviteId concatenates as an empty string, so the text shows just ",".
 			ret += pInviteId + ",";
 			
 			return ret;
@@ -983,11 +978,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
 		/// </summary>
 		public long login_id;
 		public ulong EndPointID;
-		/// <summary>
-		/// Stays null until it is set, unpacked or parsed, the same as the field on
-		/// C2M_RequestFriendInfo.
-		/// </summary>
-		public string pInviteId;
+		public string pInviteId = string.Empty;
  		public M2A_RequestFriendInfo() 
 		{
 			ID = ProtocolID.M2A_RequestFriendInfo;

@@ -216,11 +216,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer {
     /// </summary>
     public class C2M_MemberEditTitle : ProtocolBase {
         public long lGuildID;
-        /// <summary>
-        /// Unlike pInviteCode, this has no initializer, so it stays null until assigned or
-        /// unpacked.
-        /// </summary>
-        public string pTitle;
+        public string pTitle = string.Empty;
         public string pInviteCode = string.Empty;
         public C2M_MemberEditTitle() {
             ID = ProtocolID.C2M_MemberEditTitle;
@@ -309,7 +305,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer {
     public class M2A_MemberEditTitle : ProtocolBase {
         public long login_id;
         public long lGuildID;
-        public string pTitle;
+        public string pTitle = string.Empty;
         public string pInviteCode = string.Empty;
         public M2A_MemberEditTitle() {
             ID = ProtocolID.M2A_MemberEditTitle;
@@ -958,11 +954,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer {
     /// byte, then 32-bit unsigned.
     /// </summary>
     public class M2A_SaveMember : ProtocolBase {
-        /// <summary>
-        /// Unlike the other pInviteCode fields, this has no initializer, so it is null until
-        /// assigned or unpacked.
-        /// </summary>
-        public string pInviteCode;
+        public string pInviteCode = string.Empty;
         public byte cLevel;
         public uint uPic;
         public M2A_SaveMember() {

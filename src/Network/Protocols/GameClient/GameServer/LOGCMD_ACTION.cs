@@ -20,9 +20,9 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
 		/// Despite the c prefix this is 16-bit on the wire, not a byte.
 		/// </summary>
 		public System.Int16 cActionType;
-		public System.String pPlayerName;
+		public System.String pPlayerName = string.Empty;
 		public System.Int64[] lParam = new System.Int64[MAX_DB_SIZE];
-		public System.String pArg;
+		public System.String pArg = string.Empty;
 		public System.Byte cServer;
 		
 		public LOGCMD_ACTION()

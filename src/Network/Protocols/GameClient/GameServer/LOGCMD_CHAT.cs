@@ -25,11 +25,11 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
 		public System.Int64 lLogTime;
 		//聊天类型
 		public System.Byte cChatType;
-		public System.String pTalkerName;
+		public System.String pTalkerName = string.Empty;
 		//被交谈玩家id
 		public System.Int64 lTalkTargetID;
-		public System.String pTalkTargetName;
-		public System.String pContent;
+		public System.String pTalkTargetName = string.Empty;
+		public System.String pContent = string.Empty;
 		public System.Byte cServer;
 		
 		public LOGCMD_CHAT()

@@ -16,10 +16,10 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
 		public System.Byte cActionType;
 		//来源LOG下的对象仓库
 		public System.Byte cFromStorage;
-		public System.String pFromOwnerName;
+		public System.String pFromOwnerName = string.Empty;
 		public System.Int64 lToID;
 		public System.Byte cToStorage;
-		public System.String pToOwnerName;
+		public System.String pToOwnerName = string.Empty;
 		public System.Int64 lItemUniqulID;
 		public System.Int64 lCreateTime;
 		public System.Byte cItemType;

@@ -25,7 +25,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
 		//系统消息类型
 		public System.Byte cSystemMsgType;
 		//当进行Log时会用到的内容
-		public System.String pContent;
+		public System.String pContent = string.Empty;
 		public System.Byte cServer;
 		
 		public LOGCMD_SYSMSG()

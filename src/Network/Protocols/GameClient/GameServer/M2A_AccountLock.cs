@@ -10,7 +10,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
     {
         public long lLoginID;				// 登录序号
         public byte cLockType;				// 锁类型 (参照UACCLOCKTYPE定义)
-        public string pLockID;				// 锁编号
+        public string pLockID = string.Empty;				// 锁编号
 
         public M2A_AccountLock()
         {

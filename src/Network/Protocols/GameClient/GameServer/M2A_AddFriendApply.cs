@@ -12,9 +12,9 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
         /// </summary>
         public long login_id;
         public ulong EndPointID;
-        public string invite_id;
-        public string invitee_id;
-        public string invite_name;
+        public string invite_id = string.Empty;
+        public string invitee_id = string.Empty;
+        public string invite_name = string.Empty;
         public byte invite_level;
         public long invite_leader;
         public long invite_loginTime;

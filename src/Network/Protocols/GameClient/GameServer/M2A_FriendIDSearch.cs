@@ -8,7 +8,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
     {
 		public long login_id;
 		public ulong EndPointID;
-        public string pInviteId;
+        public string pInviteId = string.Empty;
 		
         public M2A_FriendIDSearch()
         {

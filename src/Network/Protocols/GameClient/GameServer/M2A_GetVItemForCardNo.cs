@@ -14,7 +14,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
 		/// <summary>
 		/// 卡号
 		/// </summary>
-		public string pCardno;			
+		public string pCardno = string.Empty;			
        
         /// <summary>
         /// 构造

@@ -128,7 +128,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
     /// </summary>
     public class M2A_SaveActivityLog : ProtocolBase
     {
-        public M2C_ACTIVITYLOG_DATA actiLogData;
+        public M2C_ACTIVITYLOG_DATA actiLogData = new M2C_ACTIVITYLOG_DATA();
 
         public M2A_SaveActivityLog() { ID = ProtocolID.M2A_SaveActivityLog; }
 

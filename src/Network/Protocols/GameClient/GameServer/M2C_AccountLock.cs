@@ -8,7 +8,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
     public class M2C_AccountLock : ProtocolBase
     {
         public byte cLockType;				// 锁类型 (参照UACCLOCKTYPE定义)
-        public string pResult;				// 操作描述
+        public string pResult = string.Empty;				// 操作描述
 
         public M2C_AccountLock()
         {

@@ -8,10 +8,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
     /// </summary>
     public class M2C_Achievements : ProtocolBase
     {
-        /// <summary>
-        /// Has no default value, so it stays null until it is assigned, unpacked or parsed.
-        /// </summary>
-        public DB_ACHIEVEMENT_DATA[]                                achievements;
+        public DB_ACHIEVEMENT_DATA[]                                achievements = new DB_ACHIEVEMENT_DATA[0];
         public M2C_Achievements() 
         {
             ID = ProtocolID.M2C_Achievements;

@@ -6,7 +6,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
     public class M2C_AddFriendApply : ProtocolBase
     {
         public bool IsSucced;
-        public string pMsg;
+        public string pMsg = string.Empty;
 
         public M2C_AddFriendApply()
         {

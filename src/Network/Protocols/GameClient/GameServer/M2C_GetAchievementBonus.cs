@@ -14,11 +14,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
         /// </summary>
         public bool bIsSuccess;         //是否成功
 		public int nIndex;              //成就ID
-		/// <summary>
-		/// No initializer, so this stays null until it is unpacked or parsed. Packing or printing
-		/// before it is set passes a null array.
-		/// </summary>
-		public DB_ITEM_DATA[] item;      //成就道具奖励资料
+		public DB_ITEM_DATA[] item = new DB_ITEM_DATA[0];      //成就道具奖励资料
 
         public M2C_GetAchievementBonus()
         {

@@ -5,7 +5,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
     /// </summary>
     public class M2C_Government:ProtocolBase
     {
-        public M2C_DB_GOVERNMENT_DATA[] governmentlist;
+        public M2C_DB_GOVERNMENT_DATA[] governmentlist = new M2C_DB_GOVERNMENT_DATA[0];
         public M2C_Government()
         {
             ID = ProtocolID.M2C_Government;

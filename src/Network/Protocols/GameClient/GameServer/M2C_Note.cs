@@ -10,7 +10,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
     public class M2C_Note : ProtocolBase
     {
         public uint uNoteID;
-        public string[] Params;
+        public string[] Params = new string[0];
         public bool bShowTitle;
 
         public M2C_Note()

@@ -8,7 +8,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
 	/// </summary>
 	public class M2C_RankUpHero : ProtocolBase
 	{
-		public DB_HERO_DATA Eater;
+		public DB_HERO_DATA Eater = new DB_HERO_DATA();
 		/// <summary>
 		/// Starts as an empty array rather than null, so packing and ToString work on a fresh
 		/// instance before any unpack.
@@ -79,8 +79,6 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
 			string result = base.DefaultToString();
 			if( result != string.Empty )
 				result = "{" + result + "},";
-			// Eater has no default value, so this line throws if Eater is still null when ToString
-			// is called.
 			result = result + "{" + Eater.ToString() + "},";
 			result = result + ProtocolBase.ArrayToString( MaterialItems ) + ",";
 			result = result + ProtocolBase.ArrayToString( MaterialHeros ) + ",";

@@ -6,13 +6,13 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
     public class M2C_RequestFriendInfo : ProtocolBase
     {
         /// 角色名
-        public string pPlayerName;
+        public string pPlayerName = string.Empty;
         /// 等级
         public byte cPlayerLevel;
         /// 个性签名
-        public string pPlayerMessage;
+        public string pPlayerMessage = string.Empty;
         /// 冒险队伍信息
-        public M2C_DB_ADVENTURER_DATA adventurerData;
+        public M2C_DB_ADVENTURER_DATA adventurerData = new M2C_DB_ADVENTURER_DATA();
         /// <summary>
         /// Sets the protocol ID for the reply carrying a target player's details.
         /// </summary>

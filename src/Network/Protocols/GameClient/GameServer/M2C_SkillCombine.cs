@@ -8,11 +8,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
 	/// </summary>
 	public class M2C_SkillCombine : ProtocolBase
 	{
-		/// <summary>
-		/// Unlike the array fields, this field has no initializer. ToString before an unpack or
-		/// parse therefore throws on a null reference.
-		/// </summary>
-		public M2C_DB_ADVENTURER_DATA lEaterData;
+		public M2C_DB_ADVENTURER_DATA lEaterData = new M2C_DB_ADVENTURER_DATA();
 		public long lSacrificeID;
 		public bool bSuccess;
 		public long lCrystal;

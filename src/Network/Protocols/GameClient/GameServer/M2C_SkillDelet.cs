@@ -7,7 +7,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
 	/// </summary>
 	public class M2C_SkillDelet : ProtocolBase
 	{
-		public M2C_DB_ADVENTURER_DATA lEaterData;
+		public M2C_DB_ADVENTURER_DATA lEaterData = new M2C_DB_ADVENTURER_DATA();
 
 		public M2C_SkillDelet()
 		{
@@ -70,7 +70,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
 		}
 		public override bool DefaultParse( ref string p )
 		{
-			// Empty text returns true and leaves lEaterData null.
+			// Empty text returns true and leaves lEaterData as it was.
 			if( p == string.Empty )
 				return true;
 			if( p[ 0 ] == '{' )

@@ -8,10 +8,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
     /// </summary>
     public class M2C_UpdateAchievement : ProtocolBase
     {
-        /// <summary>
-        /// Has no default value, so it is null until it is assigned or unpacked.
-        /// </summary>
-        public DB_ACHIEVEMENT_DATA                                  achievement;
+        public DB_ACHIEVEMENT_DATA                                  achievement = new DB_ACHIEVEMENT_DATA();
         public M2C_UpdateAchievement() 
         {
             ID = ProtocolID.M2C_UpdateAchievement;

@@ -8,7 +8,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
         public bool is_succeeded = false; // 验证是否成功
         public long login_id = 0;
         public ulong EndPointID =0;   // 游戏客户端连接的终端ID
-        public PlayerDBData playerDBData = null; // 玩家DB信息
+        public PlayerDBData playerDBData = new PlayerDBData(); // 玩家DB信息
     
         public A2M_PlayerAuth()
         {
@@ -266,7 +266,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
     /// </summary>
     public class M2C_PlayerMail : ProtocolBase
     {
-        public M2C_DB_MAIL_DATA[] playerMailDBData = null;
+        public M2C_DB_MAIL_DATA[] playerMailDBData = new M2C_DB_MAIL_DATA[0];
         public M2C_PlayerMail()
         {
             ID = ProtocolID.M2C_PlayerMail;
@@ -493,7 +493,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
         /// <summary>
         /// Packed with the false flag, which must match on unpack.
         /// </summary>
-        public M2C_DB_MAIL_DATA Mail = null;
+        public M2C_DB_MAIL_DATA Mail = new M2C_DB_MAIL_DATA();
         public M2A_SendMail()
         {
             ID = ProtocolID.M2A_SendMail;
@@ -602,7 +602,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
     {
         public long login_id = 0;
         public bool IsSuccess = false ;
-        public M2C_DB_MAIL_DATA mail = null;
+        public M2C_DB_MAIL_DATA mail = new M2C_DB_MAIL_DATA();
         public string Msg = string.Empty ;
         public A2M_SendMail()
         {

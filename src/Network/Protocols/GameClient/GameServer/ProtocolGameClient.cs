@@ -444,10 +444,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
 		/// 16-bit on the wire and written as hex in the text form.
 		/// </summary>
 		public short ticket; //! 花掉的复活记忆碎片张数
-		/// <summary>
-		/// Left null until unpacked or parsed; UnpackMembers and DefaultParse fill it.
-		/// </summary>
-		public M2C_UpdatePoint points;
+		public M2C_UpdatePoint points = new M2C_UpdatePoint();
 
 		
 		public M2C_BattleReborn()
@@ -1240,7 +1237,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
 	public class C2M_UpdateMessage : ProtocolBase
 	{
 		//ios
-		public string pMessage;
+		public string pMessage = string.Empty;
 		
 		public C2M_UpdateMessage()
 		{
@@ -1342,10 +1339,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
 	/// </summary>
 	public class M2C_UpdateMessage : ProtocolBase
 	{
-		/// <summary>
-		/// No default value; stays null until unpacked or parsed.
-		/// </summary>
-		public string pMessage;
+		public string pMessage = string.Empty;
 		
 		public M2C_UpdateMessage()
 		{

@@ -423,7 +423,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
     public class M2A_Login : ProtocolBase
     {
         public byte cSvrID;
-        public string pIP;
+        public string pIP = string.Empty;
         public ushort wPort;
 
         public M2A_Login()
@@ -673,7 +673,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
     
     public class M2A_PlayerDBDataCache : ProtocolBase
     {
-        public PlayerDBData playerDBData;
+        public PlayerDBData playerDBData = new PlayerDBData();
 
         public M2A_PlayerDBDataCache()
         {
@@ -785,7 +785,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
     public class M2A_DisconnectClient : ProtocolBase
     {
         public long login_id;
-        public PlayerDBData playerDBData;
+        public PlayerDBData playerDBData = new PlayerDBData();
         public ulong EndPointID;
 
         public M2A_DisconnectClient()
@@ -917,7 +917,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
     
     public class M2A_CheckReceiver : ProtocolBase
     {
-        public string pReceiver;
+        public string pReceiver = string.Empty;
         public long lLoginID;
 
         public M2A_CheckReceiver()
@@ -1152,7 +1152,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
     
     public class M2A_CheckReceiverEx : ProtocolBase
     {
-        public string pTalkToName;
+        public string pTalkToName = string.Empty;
         public long lLoginID;
 
         public M2A_CheckReceiverEx()
@@ -1499,7 +1499,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
         /// uNoteID is written as hex in text, so 16 becomes "10,".
         /// </summary>
         public uint uNoteID;
-        public string[] Params;
+        public string[] Params = new string[0];
 
         public A2M_Note()
         {

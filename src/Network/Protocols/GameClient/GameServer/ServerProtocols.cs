@@ -138,11 +138,7 @@ namespace TELRELIN.Network.Protocols.GameClient.GameServer
     public class M2C_ItemChange : ProtocolBase
     {
         public uint MarketID;
-        /// <summary>
-        /// DelItem has no default value. DefaultToString calls DelItem.ToString(), so it must be
-        /// set before that call.
-        /// </summary>
-        public DB_ITEM_DATA DelItem;
+        public DB_ITEM_DATA DelItem = new DB_ITEM_DATA();
         public Int64 Reputation;
         public Int64 Money;
         public Int64 FreePoint;

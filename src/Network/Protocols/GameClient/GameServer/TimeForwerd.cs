@@ -407,11 +407,7 @@ public class M2C_SelfData : ProtocolBase {
 
     public long lTotalFreePoints;
     
-    /// <summary>
-    /// pName, pMessage and pInviteId start as null, unlike the mail strings; how null strings pack
-    /// or print depends on the packer and string concatenation.
-    /// </summary>
-    public string pName;
+    public string pName = string.Empty;
 
     /// 账号标志位
     public uint uFlag;
@@ -427,17 +423,13 @@ public class M2C_SelfData : ProtocolBase {
     /// </summary>
     public uint[] Map = new uint[0];
     
-    /// <summary>
-    /// ResourcesData and the string fields have no default, so a freshly built instance must have
-    /// ResourcesData set before DefaultToString, which calls its ToString.
-    /// </summary>
-    public M2C_Resources ResourcesData;
+    public M2C_Resources ResourcesData = new M2C_Resources();
     
-    public string pMessage;
+    public string pMessage = string.Empty;
     
     public long lgovernment;
     
-    public string pInviteId;
+    public string pInviteId = string.Empty;
 
     public long lFriendNumber;
 
