@@ -102,7 +102,7 @@ namespace TELRELIN.Tests
             CultureInfo.CurrentCulture = new CultureInfo("de-DE");
             try
             {
-                DB_DRAWACTIVITY_DATA draw = new DB_DRAWACTIVITY_DATA { Adventurers = new uint[0], fRate = 0.5f };
+                DB_DRAWACTIVITY_DATA draw = new DB_DRAWACTIVITY_DATA { fRate = 0.5f };
                 Assert.Equal(0.5f, DB_DRAWACTIVITY_DATA.Load(draw.ToString()).fRate);
                 Assert.Equal(1.5f, M2C_Resources.Load(new M2C_Resources { energy = 1.5f }.ToString()).energy);
                 float[] rates;
