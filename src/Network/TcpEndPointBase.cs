@@ -59,6 +59,7 @@ namespace TELRELIN.Network
             m_socketstate = SOCKSETSTATE.SOCKET_NULL;
 		}
         private readonly object SyncObj = new object ();
+        private Thread m_SendThread;
         /// <summary>
         /// Wrapping an already-accepted client starts in SOCKET_CONNECT; the receive buffer is
         /// fixed at 0xFFFF bytes, the largest payload the 16-bit length can describe.
@@ -318,13 +319,17 @@ namespace TELRELIN.Network
         }
 
         // Send은 Thread가 생성되기 전에 Main에서 선요청되는 항목이 있는경우 비동기처리
+        // Each send thread waits for the one before it, so packets go out in call order.
         protected void SendBinaryAsync(ProtocolBase protocol, PROTOCOL_TYPE ptype)
         {
+            Thread previous = m_SendThread;
             Thread th = new Thread(new ThreadStart(() =>
             {
+                if (previous != null) previous.Join();
                 this.SendBinary(protocol, ptype);
             }));
             th.IsBackground = true;
+            m_SendThread = th;
             th.Start();
         }
         public NetworkError SendPong() { return this.SendBinary(new Pong(), PROTOCOL_TYPE.KEEPALIVE_PONG); }

@@ -24,6 +24,12 @@ namespace TELRELIN.Tests
             }
         }
 
+        class AsyncEndPoint : GameServerEndPoint
+        {
+            public AsyncEndPoint(Action<ProtocolBase> receiver) : base(receiver) { }
+            public void SendAsync(ProtocolBase message) { SendBinaryAsync(message, PROTOCOL_TYPE.BINARY); }
+        }
+
         // The component started against the stand-in server of the _CONNECTION_ row, run until
         // the push token has come back (so the connection stands); both are ended on Dispose.
         sealed class Session : IDisposable
@@ -98,7 +104,7 @@ namespace TELRELIN.Tests
             using (Session session = new Session())
             {
                 List<ProtocolBase> received = new List<ProtocolBase>();
-                GameServerEndPoint endPoint = new GameServerEndPoint(received.Add);
+                AsyncEndPoint endPoint = new AsyncEndPoint(received.Add);
                 _CONNECTION_ row = _GAMEDATA_<uint, _CONNECTION_>.GetByIndex(0);
                 foreach (int round in new[] { 1, 2 })
                 {
@@ -116,6 +122,15 @@ namespace TELRELIN.Tests
                 endPoint.CloseConnect();
                 endPoint.Think();
                 Assert.Equal(NetworkError.Success, endPoint.StartConnect(row.pIP, row.wPort, 5000));
+                // Sends made one after another in the background reach the server in call order.
+                Stopwatch wait = Stopwatch.StartNew();
+                while (!endPoint.IsConnected && wait.ElapsedMilliseconds < 5000) endPoint.Think();
+                for (long i = 0; i < 50; i++)
+                    endPoint.SendAsync(new A2M_ReciveEnergy { login_id = i, pReciverID = new string('x', i == 0 ? 60000 : 1) });
+                while (received.Count < 52 && wait.ElapsedMilliseconds < 10000) endPoint.Think();
+                List<long> ids = received.GetRange(2, received.Count - 2).ConvertAll(m => ((A2M_ReciveEnergy)m).login_id);
+                Assert.Equal(50, ids.Count);
+                for (int i = 0; i < 50; i++) Assert.Equal(i, ids[i]);
             }
         }
 
